@@ -37,6 +37,7 @@ namespace GoogleMap
         public void update(float time)
         {
             label.ForeColor = Color.DarkOrange;
+            lastTime = time;
             // 6000 is the axis range used when no track is set.
             float total = 6000;
             float ratio = 1.0f;

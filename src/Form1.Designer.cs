@@ -67,7 +67,7 @@ namespace GoogleMap
             this.tableLayoutPanel5 = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanel6 = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanel7 = new System.Windows.Forms.TableLayoutPanel();
-            this.ESConn = new System.ServiceProcess.ServiceController();
+            this.ESConn = new System.ServiceProcess.ServiceController("ESConnService");
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanel9 = new System.Windows.Forms.TableLayoutPanel();
             this.panelGSensor = new System.Windows.Forms.Panel();
@@ -560,10 +560,6 @@ namespace GoogleMap
             this.tableLayoutPanel7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel7.Size = new System.Drawing.Size(245, 29);
             this.tableLayoutPanel7.TabIndex = 13;
-            // 
-            // ESConn
-            // 
-            this.ESConn.ServiceName = "ESConnService";
             // 
             // tableLayoutPanel2
             // 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Text;
 using System.Windows.Forms;
 using QTOLibrary;
@@ -693,7 +694,7 @@ namespace GoogleMap
             String dir = basedir + imagedir + "\\" + dt.ToString("yyyyMMdd") + "\\" + dt.ToString("HHmm");
             if (!Directory.Exists(dir))
                 Directory.CreateDirectory(dir);
-            String savename = dir + "\\cap_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".jpg";
+            String savename = (dir + "\\cap_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".jpg").Replace('\\', Path.DirectorySeparatorChar);
 
             Rectangle rcWorkArea = Screen.GetWorkingArea(this);
             // The screen copy below reads pixels straight off the form, so it is only used when

@@ -101,6 +101,7 @@ namespace GoogleMap
             this.MinimumSize = new Size(540, 227);
             this.Name = "FormImpImg";
             this.Text = "Importing Images...";
+            this.FormClosing += new FormClosingEventHandler(this.FormProgress_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -174,9 +175,9 @@ namespace GoogleMap
         /// day, hour, minute, second. Images without any of them fall back to the file creation
         /// time. The bitmap is disposed on both paths so the source file is released.
         /// </summary>
-        DateTime getDate(string srcdir, string imgfilename)
+        internal static DateTime getDate(string srcdir, string imgfilename)
         {
-            Image img = new Bitmap(srcdir + "\\" + imgfilename);
+            Image img = new Bitmap((srcdir + "\\" + imgfilename).Replace('\\', Path.DirectorySeparatorChar));
             PropertyItem[] iteam = img.PropertyItems;
             foreach (PropertyItem i in iteam)
             {

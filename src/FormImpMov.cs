@@ -82,7 +82,7 @@ namespace GoogleMap
         /// Trip start time comes from the log file's first line when the file exists, else from the
         /// video's creation time. The first field holds it as yyyyMMddHHmmss from character 32.
         /// </summary>
-        DateTime getDate(string srcdir,string mapfilename,string videofilename )
+        internal static DateTime getDate(string srcdir,string mapfilename,string videofilename )
         {
             DateTime date;
             if (File.Exists(srcdir + "\\" + mapfilename))
