@@ -87,8 +87,7 @@ namespace GeoVideo
         /// </summary>
         static void readPosition(String file, ImageInfo ii)
         {
-            using (FileStream fs = File.OpenRead(file))
-            using (Image img = Image.FromStream(fs))
+            using (Image img = new Bitmap(file.Replace('\\', Path.DirectorySeparatorChar)))
             {
                 char latRef = 'N', lonRef = 'E';
                 foreach (PropertyItem item in img.PropertyItems)

@@ -1,7 +1,7 @@
 // Stand-in for the browser engine that Mono's WebBrowser loads from the assembly mono-webkit when
-// MONO_BROWSER_ENGINE=webkit. It draws nothing and runs no script: navigating only reports the
-// page as loaded, so that WebBrowser.Document is set, and the document answers every call,
-// InvokeScript included, with nothing.
+// MONO_BROWSER_ENGINE=webkit. It draws nothing and runs no script: navigating or reloading only
+// reports the page as loaded, so that WebBrowser.Document is set, and the document answers every
+// call, InvokeScript included, with nothing.
 using System;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
@@ -13,6 +13,7 @@ namespace Mono.WebKit
     public class WebBrowser : IWebBrowser, INavigation
     {
         IDocument document = null;
+        string url = null;
 
         public event AlertEventHandler Alert;
         public event ContextMenuEventHandler ContextMenuShown;
@@ -83,6 +84,7 @@ namespace Mono.WebKit
         /// </summary>
         public void Go(string url)
         {
+            this.url = url;
             Uri uri;
             if (!Uri.TryCreate(url, UriKind.Absolute, out uri))
                 uri = new Uri("file:///" + url.Replace('\\', '/').TrimStart('/'));
@@ -122,12 +124,18 @@ namespace Mono.WebKit
         {
         }
 
+        /// <summary>
+        /// WebBrowser.Refresh drops its document and reloads the page, which is loaded again.
+        /// </summary>
         public void Reload()
         {
+            if (this.url != null)
+                this.Go(this.url);
         }
 
         public void Reload(ReloadOption option)
         {
+            this.Reload();
         }
 
         public void Stop()

@@ -1,0 +1,309 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using GoogleMap;
+using Xunit;
+
+namespace GeoVideo.Tests
+{
+    /// <summary>
+    /// One test a job of the main window, driven through its own controls and handlers.
+    /// </summary>
+    public class JobTests
+    {
+        static string videos = App.basedir + Form1.videodir + "\\" + App.day + "\\0405";
+        static string images = App.basedir + Form1.imagedir + "\\" + App.day + "\\0405";
+
+        static string source()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "geovideo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>
+        /// A trip in the library, listed and opened.
+        /// </summary>
+        static App openTrip()
+        {
+            App app = new App();
+            App.trip(videos, "TRIP", 40, 0.0002, 1000);
+            app.form.movieList.reflesh();
+            app.select("listBoxVideos", "TRIP");
+            return app;
+        }
+
+        [Fact]
+        public void start_opensMainWindowWithListsPlayerMapAndCharts()
+        {
+            using (App app = new App())
+            {
+                Assert.Equal("GeoVideo", app.form.Text);
+                foreach (string part in new string[] { "listBoxVideos", "listBoxImages", "axQTControl1", "webBrowser1", "panelSpdDst", "panelGSensor" })
+                    Assert.True(app.get<Control>(part).Visible, part);
+                Assert.NotNull(app.get<WebBrowser>("webBrowser1").Document);
+                Assert.Empty(app.messages);
+            }
+        }
+
+        [Fact]
+        public void videoList_showsTripsWithCountAndSize()
+        {
+            using (App app = new App())
+            {
+                int before = app.form.movieList.Count;
+                App.trip(videos, "TRIP", 5, 0.001, 1048576);
+                app.form.movieList.reflesh();
+                Assert.Equal(before + 1, app.get<ListBox>("listBoxVideos").Items.Count);
+                Assert.StartsWith((before + 1) + " Videos Total ", app.text("labelVideoCnt"));
+                app.select("listBoxVideos", "TRIP");
+                MovieInfo mi = (MovieInfo)app.form.movieList[app.get<ListBox>("listBoxVideos").SelectedIndex];
+                Assert.Equal(App.start, mi.date);
+            }
+        }
+
+        [Fact]
+        public void photoList_showsPhotosWithCountAndDate()
+        {
+            using (App app = new App())
+            {
+                int before = app.form.imageList.Count;
+                App.photo(images + "\\IMG1.JPG", App.start, 25.5, 121.5, 16);
+                app.form.imageList.reflesh();
+                Assert.Equal(before + 1, app.get<ListBox>("listBoxImages").Items.Count);
+                Assert.StartsWith((before + 1) + " Images Total ", app.text("labelImageCnt"));
+                app.select("listBoxImages", "IMG1");
+                ImageInfo ii = (ImageInfo)app.form.imageList[app.get<ListBox>("listBoxImages").SelectedIndex];
+                Assert.Equal(App.start, ii.date);
+            }
+        }
+
+        [Fact]
+        public void importVideos_copiesIntoDateFoldersAndSkipsWhatIsThere()
+        {
+            using (App app = new App())
+            {
+                string src = source();
+                App.trip(src, "A", 3, 0.001, 5000);
+                FormImpMov imp = app.get<FormImpMov>("progessForm");
+                imp.startImport(src);
+                app.pumpUntil(() => !imp.Visible);
+                Assert.Equal(File.ReadAllText(src + "\\A.GMAP"), File.ReadAllText(videos + "\\A.GMAP"));
+                Assert.Equal(5000, new FileInfo(videos + "\\A.MOV").Length);
+                app.select("listBoxVideos", "A");
+
+                File.WriteAllBytes(videos + "\\A.MOV", new byte[10]);
+                imp.startImport(src);
+                app.pumpUntil(() => !imp.Visible);
+                Assert.Equal(10, new FileInfo(videos + "\\A.MOV").Length);
+                Directory.Delete(src, true);
+            }
+        }
+
+        [Fact]
+        public void importPhotos_copiesIntoExifDateFolders()
+        {
+            using (App app = new App())
+            {
+                string src = source();
+                App.photo(src + "\\P1.JPG", App.start, 0, 0, 16);
+                FormImpImg imp = app.get<FormImpImg>("imgImpForm");
+                imp.startImport(src);
+                app.pumpUntil(() => !imp.Visible);
+                Assert.True(File.Exists(images + "\\P1.JPG"));
+                app.select("listBoxImages", "P1");
+                Directory.Delete(src, true);
+            }
+        }
+
+        [Fact]
+        public void openTrip_readsTrackDrawsChartsAndReportsMissingHalves()
+        {
+            using (App app = openTrip())
+            {
+                Assert.Equal(40, app.track.pointArray.Count);
+                Assert.True(app.track.getTotalDist() > 0);
+                Assert.StartsWith("Now: ", app.text("labelDiscribe"));
+                Assert.Equal("X: 0G", app.text("labelGSX"));
+                Assert.Empty(app.messages);
+
+                File.Delete(videos + "\\TRIP.GMAP");
+                App.trip(videos, "TRIPNOGPS", 0, 0, 10);
+                app.form.movieList.reflesh();
+                app.select("listBoxVideos", "TRIPNOGPS");
+                app.pumpUntil(() => app.messages.Count == 1);
+                Assert.Equal("No GPS infomation for this video!", app.messages[0]);
+            }
+        }
+
+        [Fact]
+        public void playback_buttonsDriveTheClockAndTheTimerMovesTheCharts()
+        {
+            using (App app = openTrip())
+            {
+                app.click("buttonPlay");
+                Assert.Equal("Pause", app.get<Button>("buttonPlay").Text);
+                Assert.Equal(1.0f, app.movie.Rate);
+                app.get<RadioButton>("radioButtonDistance").Checked = true;
+                app.pumpUntil(() => app.text("labelDiscribe") != "FromStart: 0 m  ToEnd: " + app.track.getTotalDist() + " m");
+                Assert.True(app.movie.Time > 0);
+
+                app.click("buttonPlay");
+                Assert.Equal("Play", app.get<Button>("buttonPlay").Text);
+                Assert.Equal(0.0f, app.movie.Rate);
+                app.click("buttonFW");
+                Assert.Equal(2.5f, app.movie.Rate);
+                app.click("buttonBW");
+                Assert.Equal(-2.5f, app.movie.Rate);
+                app.click("buttonStop");
+                Assert.Equal(0, app.movie.Time);
+                Assert.Equal(0.0f, app.movie.Rate);
+            }
+        }
+
+        [Fact]
+        public void charts_switchUnitsAndSpeedOrDistance()
+        {
+            using (App app = openTrip())
+            {
+                Assert.EndsWith(" km/h", app.text("labelDiscribe"));
+                app.get<ToolStripMenuItem>("useMetricToolStripMenuItem").PerformClick();
+                Assert.EndsWith(" mph", app.text("labelDiscribe"));
+                app.get<RadioButton>("radioButtonDistance").Checked = true;
+                Assert.EndsWith(" ft", app.text("labelDiscribe"));
+                app.get<ToolStripMenuItem>("useMetricToolStripMenuItem").PerformClick();
+                Assert.EndsWith(" m", app.text("labelDiscribe"));
+
+                app.get<Label>("labelGSX").Text = "";
+                app.form.Width += 20;
+                app.pump(50);
+                Assert.Equal("X: 0G", app.text("labelGSX"));
+            }
+        }
+
+        [Fact]
+        public void previousAndNext_wrapRoundTheVideos()
+        {
+            using (App app = openTrip())
+            {
+                App.trip(videos, "TRIP2", 3, 0.001, 10);
+                app.form.movieList.reflesh();
+                ListBox box = app.get<ListBox>("listBoxVideos");
+                app.select("listBoxVideos", "TRIP2");
+                int last = box.Items.Count - 1;
+                box.SelectedIndex = last;
+                app.click("buttonNext");
+                Assert.Equal(0, box.SelectedIndex);
+                app.click("buttonPre");
+                Assert.Equal(last, box.SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void delete_removesTheVideoAfterConfirmingAndClearsWhenNoneIsLeft()
+        {
+            using (App app = openTrip())
+            {
+                int count = app.form.movieList.Count;
+                app.answer = DialogResult.Yes;
+                app.click("buttonDelVideo");
+                Assert.Equal("Delete Video?", app.messages[0]);
+                Assert.False(File.Exists(videos + "\\TRIP.MOV") || File.Exists(videos + "\\TRIP.GMAP"));
+                Assert.Equal(count - 1, app.form.movieList.Count);
+                if (count == 1)
+                {
+                    Assert.Null(app.track);
+                    Assert.Equal("", app.text("labelDiscribe"));
+                    Assert.False(app.get<Button>("buttonDelVideo").Enabled);
+                }
+            }
+        }
+
+        [Fact]
+        public void snapshot_savesTheFrameIntoTheLibraryAndListsIt()
+        {
+            using (App app = openTrip())
+            {
+                int count = app.form.imageList.Count;
+                app.movie.Time = (int)(10000 * 91.0f);
+                app.form.Left = -100;
+                app.click("buttonSnapshot");
+                Assert.StartsWith("picture saved: " + images.Replace('\\', '/') + "/cap_", (string)app.messages[0]);
+                Assert.Equal(count + 1, app.form.imageList.Count);
+                app.select("listBoxImages", "cap_");
+                Assert.Equal(640, app.movie.Picture.Width);
+            }
+        }
+
+        [Fact]
+        public void fullScreen_andBackByEscOrButton()
+        {
+            using (App app = openTrip())
+            {
+                app.click("buttonFullScreen");
+                Assert.Same(app.form, app.player.Parent);
+                Assert.Null(app.get<Control>("tableLayoutPanel1").Parent);
+                app.call("Form1_KeyDown", app.form, new KeyEventArgs(Keys.Escape));
+                Assert.Same(app.get<Control>("tableLayoutPanel1"), app.player.Parent);
+
+                app.click("buttonFullScreen");
+                app.click("button13");
+                Assert.Same(app.form, app.get<Control>("tableLayoutPanel1").Parent);
+                Assert.False(app.get<Button>("button13").Visible);
+            }
+        }
+
+        [Fact]
+        public void viewPhoto_showsItOrSaysItHasNoPosition()
+        {
+            using (App app = new App())
+            {
+                App.photo(images + "\\GPS.JPG", App.start, 25.5, 121.5, 16);
+                App.photo(images + "\\NOGPS.JPG", App.start, 0, 0, 16);
+                app.form.imageList.reflesh();
+                app.select("listBoxImages", "GPS");
+                Assert.NotNull(app.movie.Picture);
+                Assert.False(app.get<Button>("buttonPlay").Enabled);
+                app.pump(100);
+                Assert.Empty(app.messages);
+                app.select("listBoxImages", "NOGPS");
+                app.pumpUntil(() => app.messages.Count == 1);
+                Assert.Equal("No GPS infomation for this image!", app.messages[0]);
+            }
+        }
+
+        [Fact]
+        public void map_draggingTheMarkerOrClickingTheRouteSeeks()
+        {
+            using (App app = openTrip())
+            {
+                app.click("buttonPlay");
+                app.form.onMyPosMouseDown();
+                Assert.Equal(0.0f, app.movie.Rate);
+                app.form.onMyPosDragStart();
+                app.form.onMyPosDrag("(" + (25.5 + 20 * 0.0002) + ", " + (121.5 + 20 * 0.0002) + ")");
+                Assert.InRange(app.movie.Time, 20000 * 91 - 100, 20000 * 91 + 100);
+                app.form.onMyPosDragEnd();
+                app.form.onMyPosMouseUp();
+                Assert.Equal(1.0f, app.movie.Rate);
+
+                app.form.onPathClicked("(" + (25.5 + 30 * 0.0002) + ", " + (121.5 + 30 * 0.0002) + ")");
+                Assert.InRange(app.movie.Time, 30000 * 91 - 1000, 30000 * 91 + 1000);
+            }
+        }
+
+        [Fact]
+        public void exit_closesTheWindowAndStopsTheMovie()
+        {
+            using (App app = openTrip())
+            {
+                app.click("buttonPlay");
+                app.get<ToolStripMenuItem>("exitToolStripMenuItem").PerformClick();
+                app.pump(50);
+                Assert.False(app.form.Visible);
+                Assert.Equal(0.0f, app.movie.Rate);
+            }
+        }
+    }
+}
