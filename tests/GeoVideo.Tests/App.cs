@@ -25,6 +25,8 @@ namespace GeoVideo.Tests
         public const string day = "20010203";
         public static readonly DateTime start = new DateTime(2001, 2, 3, 4, 5, 6);
         public static readonly string basedir = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\GeoVideo\\";
+        public static readonly string videos = basedir + Form1.videodir + "\\" + day + "\\0405";
+        public static readonly string images = basedir + Form1.imagedir + "\\" + day + "\\0405";
 
         public Form1 form;
         public ArrayList messages = new ArrayList();
@@ -56,6 +58,28 @@ namespace GeoVideo.Tests
             foreach (string dir in new string[] { Form1.videodir, Form1.imagedir })
                 if (Directory.Exists(basedir + dir + "\\" + day))
                     Directory.Delete(basedir + dir + "\\" + day, true);
+        }
+
+        /// <summary>
+        /// A trip in the library, listed and opened.
+        /// </summary>
+        public static App openTrip()
+        {
+            App app = new App();
+            trip(videos, "TRIP", 40, 0.0002, 1000);
+            app.form.movieList.reflesh();
+            app.select("listBoxVideos", "TRIP");
+            return app;
+        }
+
+        /// <summary>
+        /// A new folder outside the library to import from.
+        /// </summary>
+        public static string source()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "geovideo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
         }
 
         public T get<T>(string name)

@@ -12,28 +12,6 @@ namespace GeoVideo.Tests
     /// </summary>
     public class JobTests
     {
-        static string videos = App.basedir + Form1.videodir + "\\" + App.day + "\\0405";
-        static string images = App.basedir + Form1.imagedir + "\\" + App.day + "\\0405";
-
-        static string source()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "geovideo-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
-        /// <summary>
-        /// A trip in the library, listed and opened.
-        /// </summary>
-        static App openTrip()
-        {
-            App app = new App();
-            App.trip(videos, "TRIP", 40, 0.0002, 1000);
-            app.form.movieList.reflesh();
-            app.select("listBoxVideos", "TRIP");
-            return app;
-        }
-
         [Fact]
         public void start_opensMainWindowWithListsPlayerMapAndCharts()
         {
@@ -53,7 +31,7 @@ namespace GeoVideo.Tests
             using (App app = new App())
             {
                 int before = app.form.movieList.Count;
-                App.trip(videos, "TRIP", 5, 0.001, 1048576);
+                App.trip(App.videos, "TRIP", 5, 0.001, 1048576);
                 app.form.movieList.reflesh();
                 Assert.Equal(before + 1, app.get<ListBox>("listBoxVideos").Items.Count);
                 Assert.StartsWith((before + 1) + " Videos Total ", app.text("labelVideoCnt"));
@@ -69,7 +47,7 @@ namespace GeoVideo.Tests
             using (App app = new App())
             {
                 int before = app.form.imageList.Count;
-                App.photo(images + "\\IMG1.JPG", App.start, 25.5, 121.5, 16);
+                App.photo(App.images + "\\IMG1.JPG", App.start, 25.5, 121.5, 16);
                 app.form.imageList.reflesh();
                 Assert.Equal(before + 1, app.get<ListBox>("listBoxImages").Items.Count);
                 Assert.StartsWith((before + 1) + " Images Total ", app.text("labelImageCnt"));
@@ -84,19 +62,19 @@ namespace GeoVideo.Tests
         {
             using (App app = new App())
             {
-                string src = source();
+                string src = App.source();
                 App.trip(src, "A", 3, 0.001, 5000);
                 FormImpMov imp = app.get<FormImpMov>("progessForm");
                 imp.startImport(src);
                 app.pumpUntil(() => !imp.Visible);
-                Assert.Equal(File.ReadAllText(src + "\\A.GMAP"), File.ReadAllText(videos + "\\A.GMAP"));
-                Assert.Equal(5000, new FileInfo(videos + "\\A.MOV").Length);
+                Assert.Equal(File.ReadAllText(src + "\\A.GMAP"), File.ReadAllText(App.videos + "\\A.GMAP"));
+                Assert.Equal(5000, new FileInfo(App.videos + "\\A.MOV").Length);
                 app.select("listBoxVideos", "A");
 
-                File.WriteAllBytes(videos + "\\A.MOV", new byte[10]);
+                File.WriteAllBytes(App.videos + "\\A.MOV", new byte[10]);
                 imp.startImport(src);
                 app.pumpUntil(() => !imp.Visible);
-                Assert.Equal(10, new FileInfo(videos + "\\A.MOV").Length);
+                Assert.Equal(10, new FileInfo(App.videos + "\\A.MOV").Length);
                 Directory.Delete(src, true);
             }
         }
@@ -106,12 +84,12 @@ namespace GeoVideo.Tests
         {
             using (App app = new App())
             {
-                string src = source();
+                string src = App.source();
                 App.photo(src + "\\P1.JPG", App.start, 0, 0, 16);
                 FormImpImg imp = app.get<FormImpImg>("imgImpForm");
                 imp.startImport(src);
                 app.pumpUntil(() => !imp.Visible);
-                Assert.True(File.Exists(images + "\\P1.JPG"));
+                Assert.True(File.Exists(App.images + "\\P1.JPG"));
                 app.select("listBoxImages", "P1");
                 Directory.Delete(src, true);
             }
@@ -120,7 +98,7 @@ namespace GeoVideo.Tests
         [Fact]
         public void openTrip_readsTrackDrawsChartsAndReportsMissingHalves()
         {
-            using (App app = openTrip())
+            using (App app = App.openTrip())
             {
                 Assert.Equal(40, app.track.pointArray.Count);
                 Assert.True(app.track.getTotalDist() > 0);
@@ -128,8 +106,8 @@ namespace GeoVideo.Tests
                 Assert.Equal("X: 0G", app.text("labelGSX"));
                 Assert.Empty(app.messages);
 
-                File.Delete(videos + "\\TRIP.GMAP");
-                App.trip(videos, "TRIPNOGPS", 0, 0, 10);
+                File.Delete(App.videos + "\\TRIP.GMAP");
+                App.trip(App.videos, "TRIPNOGPS", 0, 0, 10);
                 app.form.movieList.reflesh();
                 app.select("listBoxVideos", "TRIPNOGPS");
                 app.pumpUntil(() => app.messages.Count == 1);
@@ -140,7 +118,7 @@ namespace GeoVideo.Tests
         [Fact]
         public void playback_buttonsDriveTheClockAndTheTimerMovesTheCharts()
         {
-            using (App app = openTrip())
+            using (App app = App.openTrip())
             {
                 app.click("buttonPlay");
                 Assert.Equal("Pause", app.get<Button>("buttonPlay").Text);
@@ -165,7 +143,7 @@ namespace GeoVideo.Tests
         [Fact]
         public void charts_switchUnitsAndSpeedOrDistance()
         {
-            using (App app = openTrip())
+            using (App app = App.openTrip())
             {
                 Assert.EndsWith(" km/h", app.text("labelDiscribe"));
                 app.get<ToolStripMenuItem>("useMetricToolStripMenuItem").PerformClick();
@@ -185,9 +163,9 @@ namespace GeoVideo.Tests
         [Fact]
         public void previousAndNext_wrapRoundTheVideos()
         {
-            using (App app = openTrip())
+            using (App app = App.openTrip())
             {
-                App.trip(videos, "TRIP2", 3, 0.001, 10);
+                App.trip(App.videos, "TRIP2", 3, 0.001, 10);
                 app.form.movieList.reflesh();
                 ListBox box = app.get<ListBox>("listBoxVideos");
                 app.select("listBoxVideos", "TRIP2");
@@ -203,13 +181,13 @@ namespace GeoVideo.Tests
         [Fact]
         public void delete_removesTheVideoAfterConfirmingAndClearsWhenNoneIsLeft()
         {
-            using (App app = openTrip())
+            using (App app = App.openTrip())
             {
                 int count = app.form.movieList.Count;
                 app.answer = DialogResult.Yes;
                 app.click("buttonDelVideo");
                 Assert.Equal("Delete Video?", app.messages[0]);
-                Assert.False(File.Exists(videos + "\\TRIP.MOV") || File.Exists(videos + "\\TRIP.GMAP"));
+                Assert.False(File.Exists(App.videos + "\\TRIP.MOV") || File.Exists(App.videos + "\\TRIP.GMAP"));
                 Assert.Equal(count - 1, app.form.movieList.Count);
                 if (count == 1)
                 {
@@ -223,13 +201,13 @@ namespace GeoVideo.Tests
         [Fact]
         public void snapshot_savesTheFrameIntoTheLibraryAndListsIt()
         {
-            using (App app = openTrip())
+            using (App app = App.openTrip())
             {
                 int count = app.form.imageList.Count;
                 app.movie.Time = (int)(10000 * 91.0f);
                 app.form.Left = -100;
                 app.click("buttonSnapshot");
-                Assert.StartsWith("picture saved: " + images.Replace('\\', '/') + "/cap_", (string)app.messages[0]);
+                Assert.StartsWith("picture saved: " + App.images.Replace('\\', '/') + "/cap_", (string)app.messages[0]);
                 Assert.Equal(count + 1, app.form.imageList.Count);
                 app.select("listBoxImages", "cap_");
                 Assert.Equal(640, app.movie.Picture.Width);
@@ -239,7 +217,7 @@ namespace GeoVideo.Tests
         [Fact]
         public void fullScreen_andBackByEscOrButton()
         {
-            using (App app = openTrip())
+            using (App app = App.openTrip())
             {
                 app.click("buttonFullScreen");
                 Assert.Same(app.form, app.player.Parent);
@@ -259,8 +237,8 @@ namespace GeoVideo.Tests
         {
             using (App app = new App())
             {
-                App.photo(images + "\\GPS.JPG", App.start, 25.5, 121.5, 16);
-                App.photo(images + "\\NOGPS.JPG", App.start, 0, 0, 16);
+                App.photo(App.images + "\\GPS.JPG", App.start, 25.5, 121.5, 16);
+                App.photo(App.images + "\\NOGPS.JPG", App.start, 0, 0, 16);
                 app.form.imageList.reflesh();
                 app.select("listBoxImages", "GPS");
                 Assert.NotNull(app.movie.Picture);
@@ -276,7 +254,7 @@ namespace GeoVideo.Tests
         [Fact]
         public void map_draggingTheMarkerOrClickingTheRouteSeeks()
         {
-            using (App app = openTrip())
+            using (App app = App.openTrip())
             {
                 app.click("buttonPlay");
                 app.form.onMyPosMouseDown();
@@ -296,7 +274,7 @@ namespace GeoVideo.Tests
         [Fact]
         public void exit_closesTheWindowAndStopsTheMovie()
         {
-            using (App app = openTrip())
+            using (App app = App.openTrip())
             {
                 app.click("buttonPlay");
                 app.get<ToolStripMenuItem>("exitToolStripMenuItem").PerformClick();

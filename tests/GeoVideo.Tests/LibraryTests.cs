@@ -12,16 +12,6 @@ namespace GeoVideo.Tests
     /// </summary>
     public class LibraryTests
     {
-        static string videos = App.basedir + Form1.videodir + "\\" + App.day + "\\0405";
-        static string images = App.basedir + Form1.imagedir + "\\" + App.day + "\\0405";
-
-        static string source()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "geovideo-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         static long copied(Form form)
         {
             return (long)form.GetType().GetField("currentFileSizeCopyed", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -37,16 +27,16 @@ namespace GeoVideo.Tests
         {
             using (App app = new App())
             {
-                string src = source();
+                string src = App.source();
                 App.trip(src, "BIG", 3, 0.001, 4000000);
                 FormImpMov imp = app.get<FormImpMov>("progessForm");
                 imp.startImport(src);
                 app.pumpUntil(() => copied(imp) > 0);
                 imp.GetType().GetMethod("buttonCancel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(imp, new object[] { null, EventArgs.Empty });
                 Assert.False(imp.Visible);
-                app.pumpUntil(() => !File.Exists(videos + "\\BIG.MOV") && !File.Exists(videos + "\\BIG.GMAP"));
+                app.pumpUntil(() => !File.Exists(App.videos + "\\BIG.MOV") && !File.Exists(App.videos + "\\BIG.GMAP"));
                 app.pump(100);
-                Assert.False(File.Exists(videos + "\\BIG.MOV"));
+                Assert.False(File.Exists(App.videos + "\\BIG.MOV"));
                 Directory.Delete(src, true);
             }
         }
@@ -56,15 +46,15 @@ namespace GeoVideo.Tests
         {
             using (App app = new App())
             {
-                string src = source();
+                string src = App.source();
                 App.photo(src + "\\BIG.JPG", App.start, 0, 0, 700);
                 FormImpImg imp = app.get<FormImpImg>("imgImpForm");
                 imp.startImport(src);
                 app.pumpUntil(() => copied(imp) > 0);
                 imp.Close();
-                app.pumpUntil(() => !File.Exists(images + "\\BIG.JPG"));
+                app.pumpUntil(() => !File.Exists(App.images + "\\BIG.JPG"));
                 app.pump(100);
-                Assert.False(File.Exists(images + "\\BIG.JPG"));
+                Assert.False(File.Exists(App.images + "\\BIG.JPG"));
                 Directory.Delete(src, true);
             }
         }
@@ -76,12 +66,12 @@ namespace GeoVideo.Tests
             {
                 int count = app.form.movieList.Count;
                 double size = megabytes(app.text("labelVideoCnt"));
-                App.trip(videos, "BOTH", 2, 0.001, 1048576);
-                File.Move(videos + "\\BOTH.MOV", videos + "\\BOTH.mov");
-                App.trip(videos, "GMAPONLY", 2, 0.001, 10);
-                File.Delete(videos + "\\GMAPONLY.MOV");
-                File.WriteAllBytes(videos + "\\MOVONLY.MOV", new byte[10]);
-                File.WriteAllBytes(videos + "\\NOTES.TXT", new byte[1048576]);
+                App.trip(App.videos, "BOTH", 2, 0.001, 1048576);
+                File.Move(App.videos + "\\BOTH.MOV", App.videos + "\\BOTH.mov");
+                App.trip(App.videos, "GMAPONLY", 2, 0.001, 10);
+                File.Delete(App.videos + "\\GMAPONLY.MOV");
+                File.WriteAllBytes(App.videos + "\\MOVONLY.MOV", new byte[10]);
+                File.WriteAllBytes(App.videos + "\\NOTES.TXT", new byte[1048576]);
                 app.form.movieList.reflesh();
 
                 Assert.Equal(count + 3, app.form.movieList.Count);
@@ -91,7 +81,7 @@ namespace GeoVideo.Tests
                     app.select("listBoxVideos", name);
                 MovieInfo mi = (MovieInfo)app.form.movieList[app.get<ListBox>("listBoxVideos").SelectedIndex];
                 Assert.Equal("MOVONLY", mi.filename);
-                Assert.Equal(File.GetCreationTime(videos + "\\MOVONLY.MOV"), mi.date);
+                Assert.Equal(File.GetCreationTime(App.videos + "\\MOVONLY.MOV"), mi.date);
             }
         }
 
@@ -100,9 +90,9 @@ namespace GeoVideo.Tests
         {
             using (App app = new App())
             {
-                App.photo(images + "\\SOUTHWEST.jpg", App.start, -33.75, -70.5, 16);
-                App.photo(images + "\\NOGPS.JPG", App.start.AddHours(1), 0, 0, 16);
-                File.WriteAllBytes(images + "\\BROKEN.JPG", new byte[100]);
+                App.photo(App.images + "\\SOUTHWEST.jpg", App.start, -33.75, -70.5, 16);
+                App.photo(App.images + "\\NOGPS.JPG", App.start.AddHours(1), 0, 0, 16);
+                File.WriteAllBytes(App.images + "\\BROKEN.JPG", new byte[100]);
                 app.form.imageList.reflesh();
 
                 ImageInfo[] infos = new ImageInfo[3];
@@ -120,19 +110,10 @@ namespace GeoVideo.Tests
             }
         }
 
-        static App openTrip()
-        {
-            App app = new App();
-            App.trip(videos, "TRIP", 40, 0.0002, 1000);
-            app.form.movieList.reflesh();
-            app.select("listBoxVideos", "TRIP");
-            return app;
-        }
-
         [Fact]
         public void switchUnit_keepsThePlaybackTimeOfTheChosenChart()
         {
-            using (App app = openTrip())
+            using (App app = App.openTrip())
             {
                 app.movie.Time = (int)(20000 * 91.0f);
                 app.get<RadioButton>("radioButtonDistance").Checked = true;
@@ -151,7 +132,7 @@ namespace GeoVideo.Tests
         [Fact]
         public void playerEvents_keepPlayPauseInStepAndRefreshOnceAfterASeek()
         {
-            using (App app = openTrip())
+            using (App app = App.openTrip())
             {
                 app.movie.Play(1.0f);
                 Assert.Equal("Pause", app.get<Button>("buttonPlay").Text);
@@ -173,7 +154,7 @@ namespace GeoVideo.Tests
             using (App app = new App())
             {
                 foreach (string name in new string[] { "P1", "P2", "P3" })
-                    App.photo(images + "\\" + name + ".JPG", App.start, 25.5, 121.5, 16);
+                    App.photo(App.images + "\\" + name + ".JPG", App.start, 25.5, 121.5, 16);
                 app.form.imageList.reflesh();
                 ListBox box = app.get<ListBox>("listBoxImages");
                 app.select("listBoxImages", "P3");
@@ -187,10 +168,10 @@ namespace GeoVideo.Tests
                 int index = box.SelectedIndex;
                 app.answer = DialogResult.No;
                 app.click("buttonDelImage");
-                Assert.True(File.Exists(images + "\\P2.JPG"));
+                Assert.True(File.Exists(App.images + "\\P2.JPG"));
                 app.answer = DialogResult.Yes;
                 app.click("buttonDelImage");
-                Assert.False(File.Exists(images + "\\P2.JPG"));
+                Assert.False(File.Exists(App.images + "\\P2.JPG"));
                 Assert.Equal(index, box.SelectedIndex);
                 Assert.StartsWith("P3", ((ImageInfo)app.form.imageList[index]).filename);
                 Assert.EndsWith("P3.JPG", app.player.URL);
