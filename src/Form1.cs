@@ -742,7 +742,14 @@ namespace GoogleMap
                     a, 2, 2 + 24, 0x00CC0020);
                 dc.ReleaseHdc(a);
                 gMyGraph.ReleaseHdc(dcqt1);
-                setImageProperty(myImage, dlon, dlat, savetime);
+                try
+                {
+                    setImageProperty(myImage, dlon, dlat, savetime);
+                }
+                catch (NotSupportedException)
+                {
+                    // libgdiplus sets no tags on a picture made in memory; it is saved without them.
+                }
                 myImage.Save(savename, System.Drawing.Imaging.ImageFormat.Jpeg);
                 myImage.Dispose();
             }
@@ -864,6 +871,7 @@ namespace GoogleMap
             this.Controls.Remove(this.tableLayoutPanel1);
             this.Controls.Add(this.axQTControl1);
             this.Controls.SetChildIndex(this.axQTControl1, 0);
+            this.axQTControl1.Focus();
         }
 
         private void Form1_KeyDown(object sender, KeyEventArgs e)

@@ -101,6 +101,19 @@ namespace GeoVideo.Tests
             this.pump(10);
         }
 
+        /// <summary>
+        /// Presses key as the keyboard does under Mono: its message is posted to the control that
+        /// holds the focus and goes through the message loop.
+        /// </summary>
+        public void press(Keys key)
+        {
+            Type xplatui = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            MethodInfo post = xplatui.GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new Type[] { typeof(IntPtr), typeof(Control).Assembly.GetType("System.Windows.Forms.Msg"), typeof(IntPtr), typeof(IntPtr) }, null);
+            object focus = xplatui.GetMethod("GetFocus", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            post.Invoke(null, new object[] { focus, Enum.ToObject(post.GetParameters()[1].ParameterType, 0x100), (IntPtr)key, IntPtr.Zero });
+            this.pump(10);
+        }
+
         public AxQTControl player
         {
             get { return this.get<AxQTControl>("axQTControl1"); }

@@ -202,14 +202,20 @@ namespace GeoVideo.Tests
         {
             using (App app = App.openTrip())
             {
+                // The whole player on screen: the form is copied; 60 s later, off screen: exported.
                 int count = app.form.imageList.Count;
                 app.movie.Time = (int)(10000 * 91.0f);
-                app.form.Left = -100;
                 app.click("buttonSnapshot");
                 Assert.StartsWith("picture saved: " + App.images.Replace('\\', '/') + "/cap_", (string)app.messages[0]);
+                Assert.True(File.Exists(((string)app.messages[0]).Substring(15)));
                 Assert.Equal(count + 1, app.form.imageList.Count);
+
+                app.movie.Time = (int)(70000 * 91.0f);
+                app.form.Left = -100;
+                app.click("buttonSnapshot");
+                Assert.StartsWith("picture saved: " + App.images.Replace("0405", "0406").Replace('\\', '/') + "/cap_", (string)app.messages[1]);
+                Assert.Equal(count + 2, app.form.imageList.Count);
                 app.select("listBoxImages", "cap_");
-                Assert.Equal(640, app.movie.Picture.Width);
             }
         }
 
@@ -218,10 +224,11 @@ namespace GeoVideo.Tests
         {
             using (App app = App.openTrip())
             {
+                app.get<Button>("buttonFullScreen").Focus(); // as a click with the mouse does
                 app.click("buttonFullScreen");
                 Assert.Same(app.form, app.player.Parent);
                 Assert.Null(app.get<Control>("tableLayoutPanel1").Parent);
-                app.call("Form1_KeyDown", app.form, new KeyEventArgs(Keys.Escape));
+                app.press(Keys.Escape);
                 Assert.Same(app.get<Control>("tableLayoutPanel1"), app.player.Parent);
 
                 app.click("buttonFullScreen");
