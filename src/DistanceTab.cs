@@ -65,27 +65,34 @@ namespace GoogleMap
             Pen pen = new Pen(Color.Black, 4);
             g.DrawRectangle(pen, new Rectangle(shiftX + 20, 1, width - shiftX, height));
 
+            pen.Dispose();
             pen = new Pen(Color.Blue, 1);
             for (int i = 0; i <= height; i += 4)
                 g.DrawLine(pen, new Point(shiftX + 15, height - i), new Point(shiftX + 17, height - i));
             for (int i = 0; i <= width - 10; i += 8)
                 g.DrawLine(pen, new Point(shiftX + i + 20, height - 3), new Point(shiftX + i + 20, height));
 
+            pen.Dispose();
             pen = new Pen(Color.Blue, 2);
+            Font font = new Font("Cambria", 9, FontStyle.Regular);
+            SolidBrush brush = new SolidBrush(Color.Black);
             for (int i = 0; i <= height; i += 20)
             {
                 g.DrawLine(pen, new Point(shiftX + 12, height - i), new Point(shiftX + 18, height - i));
                 // Vertical labels every 20 px use the same scale as the plot. With height 205 and
                 // total 1240, i = 100 is labelled 620.
-                g.DrawString(((int)(i * total / (height - 5))).ToString(), new Font("Cambria", 9, FontStyle.Regular),
-                    new SolidBrush(Color.Black), new Point(-2, height - 7 - i));
+                g.DrawString(((int)(i * total / (height - 5))).ToString(), font, brush, new Point(-2, height - 7 - i));
             }
+            font.Dispose();
+            brush.Dispose();
             for (int i = 0; i <= width - 10; i += 40)
                 g.DrawLine(pen, new Point(shiftX + i + 20, height - 5), new Point(shiftX + i + 20, height));
+            pen.Dispose();
 
             if (track == null)
             {
                 label.Text = "";
+                g.Dispose();
                 return;
             }
 
@@ -96,20 +103,24 @@ namespace GoogleMap
             if (ind < 0 || ind >= track.pointArray.Count - 1)
             {
                 label.Text = "";
+                pen.Dispose();
+                g.Dispose();
                 return;
             }
             GPSPoint p1 = (GPSPoint)track.pointArray[ind];
             int d1 = (int)(p1.distFromSrc * ratio);
             // Each point takes 8 px, so the loop stops after about width/8 points or at the end of
             // the track.
-            for (int i = ind + 2; i < track.pointArray.Count && i < ind + width / 8 + 1; ++i)
+            for (int i = ind + 1; i < track.pointArray.Count && i < ind + width / 8 + 1; ++i)
             {
                 GPSPoint p2 = (GPSPoint)track.pointArray[i];
                 int d2 = (int)(p2.distFromSrc * ratio);
-                g.DrawLine(pen, new Point(shiftX + 4 + (i - ind) * 8, (int)(height - d1 * (height - 5) / total)),
-                    new Point(shiftX + 4 + (i - ind) * 8 + 8, (int)(height - d2 * (height - 5) / total)));
+                g.DrawLine(pen, new Point(shiftX + 12 + (i - ind) * 8, (int)(height - d1 * (height - 5) / total)),
+                    new Point(shiftX + 12 + (i - ind) * 8 + 8, (int)(height - d2 * (height - 5) / total)));
                 d1 = d2;
             }
+            pen.Dispose();
+            g.Dispose();
 
             p1 = (GPSPoint)track.pointArray[ind];
             // Metric shows the stored values as they are. Feet are truncated to whole numbers.

@@ -292,13 +292,16 @@ namespace GoogleMap
                 if (this.curSelImageIndex >= this.imageList.Count - 1)
                     this.curSelImageIndex = -1;
                 this.listBoxImages.SelectedIndex = this.curSelImageIndex + 1;
+                this.curSelImageIndex = this.listBoxImages.SelectedIndex;
                 return;
             }
             // Wraps to the start. Setting SelectedIndex fires the list's SelectedIndexChanged,
-            // which does the loading.
+            // which does the loading. Re-selecting the only entry fires nothing, so the index is
+            // taken back from the list.
             if (this.curSelVideoIndex >= this.movieList.Count - 1)
                 this.curSelVideoIndex = -1;
             this.listBoxVideos.SelectedIndex = this.curSelVideoIndex + 1;
+            this.curSelVideoIndex = this.listBoxVideos.SelectedIndex;
         }
 
         private void button9_Click(object sender, EventArgs e)
@@ -310,12 +313,14 @@ namespace GoogleMap
                 if (this.curSelImageIndex == 0)
                     this.curSelImageIndex = this.imageList.Count;
                 this.listBoxImages.SelectedIndex = this.curSelImageIndex - 1;
+                this.curSelImageIndex = this.listBoxImages.SelectedIndex;
                 return;
             }
             // Wraps to the end. Setting curSel to Count makes Count - 1 the new selection.
             if (this.curSelVideoIndex == 0)
                 this.curSelVideoIndex = this.movieList.Count;
             this.listBoxVideos.SelectedIndex = this.curSelVideoIndex - 1;
+            this.curSelVideoIndex = this.listBoxVideos.SelectedIndex;
         }
 
         private void listBox1_DrawItem(object sender, DrawItemEventArgs e)
@@ -325,14 +330,18 @@ namespace GoogleMap
             e.DrawBackground();
             e.DrawFocusRectangle();
             MovieInfo mi = (MovieInfo)(this.movieList[e.Index]);
+            Font font = new Font("Cambria", 16, FontStyle.Regular);
             e.Graphics.DrawString(
                 mi.filename, 
-                new Font("Cambria", 16, FontStyle.Regular),
-                new SolidBrush(Color.Black), 
+                font,
+                Brushes.Black, 
                 e.Bounds.X, e.Bounds.Y);
+            font.Dispose();
             // A zero date means none is known, and only the file name is drawn.
+            font = new Font("Cambria", 10, FontStyle.Regular);
             if (mi.date.ToBinary() != 0L)
-                e.Graphics.DrawString(mi.date.ToString(), new Font("Cambria", 10, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.X, e.Bounds.Y + 22);
+                e.Graphics.DrawString(mi.date.ToString(), font, Brushes.Black, e.Bounds.X, e.Bounds.Y + 22);
+            font.Dispose();
         }
 
         private void listBox1_MeasureItem(object sender, MeasureItemEventArgs e)
@@ -350,13 +359,17 @@ namespace GoogleMap
             e.DrawBackground();
             e.DrawFocusRectangle();
             ImageInfo mi = (ImageInfo)(this.imageList[e.Index]);
+            Font font = new Font("Cambria", 16, FontStyle.Regular);
             e.Graphics.DrawString(
                 mi.filename,
-                new Font("Cambria", 16, FontStyle.Regular),
-                new SolidBrush(Color.Black),
+                font,
+                Brushes.Black,
                 e.Bounds.X, e.Bounds.Y);
+            font.Dispose();
+            font = new Font("Cambria", 10, FontStyle.Regular);
             if (mi.date.ToBinary() != 0L)
-                e.Graphics.DrawString(mi.date.ToString(), new Font("Cambria", 10, FontStyle.Regular), new SolidBrush(Color.Black), e.Bounds.X, e.Bounds.Y + 22);
+                e.Graphics.DrawString(mi.date.ToString(), font, Brushes.Black, e.Bounds.X, e.Bounds.Y + 22);
+            font.Dispose();
         }
 
         private void listBox2_MeasureItem(object sender, MeasureItemEventArgs e)
@@ -742,6 +755,8 @@ namespace GoogleMap
                     a, 2, 2 + 24, 0x00CC0020);
                 dc.ReleaseHdc(a);
                 gMyGraph.ReleaseHdc(dcqt1);
+                gMyGraph.Dispose();
+                dc.Dispose();
                 try
                 {
                     setImageProperty(myImage, dlon, dlat, savetime);
@@ -959,6 +974,8 @@ namespace GoogleMap
                 arr = new object[] { point.lat.ToString(), point.lon.ToString() };
                 webBrowser1.Document.InvokeScript("setCenter", arr);
             }
+            // A seek from the map clears the flag until this deferred refresh has passed.
+            this.tobeSetCenter = true;
             sdgTabs.update(showtime);
         }
 
@@ -1088,7 +1105,6 @@ namespace GoogleMap
                 return;
             this.tobeSetCenter = false;
             ((IQTMovie)(this.axQTControl1.Movie)).Time = (int)(gp.time * this.timefactor);
-            this.tobeSetCenter = true;
         }
 
         public void onPathClicked(String pos)
@@ -1104,7 +1120,6 @@ namespace GoogleMap
                 return;
             this.tobeSetCenter = false;
             ((IQTMovie)(this.axQTControl1.Movie)).Time = (int)(gp.time * this.timefactor);
-            this.tobeSetCenter = true;
         }
 
         public void onMyPosDragStart()

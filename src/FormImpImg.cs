@@ -112,6 +112,13 @@ namespace GoogleMap
         void FormProgress_FormClosing(object sender, FormClosingEventArgs e)
         {
             exit = true;
+            // Closed by the user, the window only hides, as Cancel does, so the next import can
+            // show it again.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
         }
 
         private void buttonCancel_Click(object sender, EventArgs e)
@@ -319,22 +326,21 @@ namespace GoogleMap
             // Copies in 1 KB chunks. The UI update after each chunk is synchronous, so the copy
             // waits for the UI thread.
             byte[] buffer = new byte[1024];
-            Stream sour = File.OpenRead(srcfile);
-            Stream dest = File.OpenWrite(desfile);
-
-            while ((bytesread = sour.Read(buffer, 0, 1024)) > 0)
+            using (Stream sour = File.OpenRead(srcfile))
+            using (Stream dest = File.OpenWrite(desfile))
             {
-                dest.Write(buffer, 0, bytesread);
-                currentSizeCopyed += bytesread;
-                currentFileSizeCopyed += bytesread;
-                if (exit)
+                while ((bytesread = sour.Read(buffer, 0, 1024)) > 0)
                 {
-                    break;
+                    dest.Write(buffer, 0, bytesread);
+                    currentSizeCopyed += bytesread;
+                    currentFileSizeCopyed += bytesread;
+                    if (exit)
+                    {
+                        break;
+                    }
+                    parentForm.Invoke(new MethodInvoker(update));
                 }
-                parentForm.Invoke(new MethodInvoker(update));
             }
-            sour.Close();
-            dest.Close();
         }
         #endregion
     }

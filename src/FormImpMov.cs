@@ -41,6 +41,13 @@ namespace GoogleMap
         void FormProgress_FormClosing(Object sender, FormClosingEventArgs e)
         {
             exit = true;
+            // Closed by the user, the window only hides, as Cancel does, so the next import can
+            // show it again.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
         }
 
         private void buttonCancel_Click(object sender, EventArgs e)
@@ -80,7 +87,8 @@ namespace GoogleMap
 
         /// <summary>
         /// Trip start time comes from the log file's first line when the file exists, else from the
-        /// video's creation time. The first field holds it as yyyyMMddHHmmss from character 32.
+        /// video's creation time. The first field holds it as yyyyMMddHHmmss from character 32; an
+        /// empty log or a shorter first field also falls back to the video.
         /// </summary>
         internal static DateTime getDate(string srcdir,string mapfilename,string videofilename )
         {
@@ -88,13 +96,13 @@ namespace GoogleMap
             if (File.Exists(srcdir + "\\" + mapfilename))
             {
                 StreamReader sr = new StreamReader(srcdir + "\\" + mapfilename, Encoding.ASCII);
-                string line = sr.ReadLine();
+                string line = sr.ReadLine() ?? "";
                 sr.Close();
 
                 char[] delimiter = new char[] { '\x3', '\xC' };
                 string[] scrarray = line.Split(delimiter);
 
-                if (scrarray != null && scrarray.Length > 0)
+                if (scrarray != null && scrarray.Length > 0 && scrarray[0].Length >= 46)
                 {
                     date = new DateTime(int.Parse(scrarray[0].Substring(32, 4)), int.Parse(scrarray[0].Substring(36, 2)),
                         int.Parse(scrarray[0].Substring(38, 2)), int.Parse(scrarray[0].Substring(40, 2)),
@@ -253,21 +261,20 @@ namespace GoogleMap
         {
             int r = 0;
             byte[] buff = new byte[1024];
-            Stream source = File.OpenRead(srcfile);
-            Stream dest = File.OpenWrite(desfile);
-
-            while ((r = source.Read(buff, 0, 1024)) > 0)
+            using (Stream source = File.OpenRead(srcfile))
+            using (Stream dest = File.OpenWrite(desfile))
             {
-                dest.Write(buff, 0, r);
-                currentSizeCopyed += r;
-                currentFileSizeCopyed += r;
+                while ((r = source.Read(buff, 0, 1024)) > 0)
+                {
+                    dest.Write(buff, 0, r);
+                    currentSizeCopyed += r;
+                    currentFileSizeCopyed += r;
 
-                if (exit) break;
+                    if (exit) break;
 
-                parentForm.Invoke(new MethodInvoker(update));
+                    parentForm.Invoke(new MethodInvoker(update));
+                }
             }
-            source.Close();
-            dest.Close();
         }
     }
 }

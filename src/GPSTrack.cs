@@ -153,9 +153,10 @@ namespace GoogleMap
 
             double minDist = double.MaxValue;
             GPSPoint tmpPoint = new GPSPoint();
-            for (int i = 1; i < pointArray.Count; i++)
+            // The first pass tests the first sample alone, so a track of one sample gives it.
+            for (int i = 0; i < pointArray.Count; i++)
             {
-                double dist = distancePointLine(p, (GPSPoint)pointArray[i - 1], (GPSPoint)pointArray[i], tmpPoint);
+                double dist = distancePointLine(p, (GPSPoint)pointArray[Math.Max(0, i - 1)], (GPSPoint)pointArray[i], tmpPoint);
                 if (dist < minDist)
                 {
                     minDist = dist;
@@ -176,7 +177,7 @@ namespace GoogleMap
         /// </summary>
         public void buildSpeed()
         {
-            if (pointArray.Count <= 0)
+            if (pointArray.Count <= 1)
                 return;
 
             maxSpeed = 0;
@@ -238,7 +239,7 @@ namespace GoogleMap
             p = (GPSPoint)pointArray[pointArray.Count - 1];
             p1 = (GPSPoint)pointArray[pointArray.Count - 2];
 
-            if (p1.time - p.time < 1)
+            if (p.time - p1.time < 1)
             {
                 p.speed = p1.speed;
             }
@@ -283,13 +284,15 @@ namespace GoogleMap
 
         /// <summary>
         /// Distance from p to segment AB in coordinate units. res receives the nearest point on the
-        /// segment, with its time interpolated. A segment whose ends coincide falls back to the
-        /// distance to A and leaves res unchanged.
+        /// segment, with its time interpolated. A segment whose ends coincide falls back to A.
         /// </summary>
         public static double distancePointLine(GPSPoint p, GPSPoint A, GPSPoint B, GPSPoint res)
         {
             if (A.equals(B))
             {
+                res.lon = A.lon;
+                res.lat = A.lat;
+                res.time = A.time;
                 return p.distance(A);
             }
 

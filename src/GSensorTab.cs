@@ -60,6 +60,7 @@ namespace GoogleMap
             backgroundPen = new Pen(Color.Black, 4);
             g.DrawRectangle(backgroundPen, new Rectangle(originx + 20, 1, width - originx, height));
 
+            backgroundPen.Dispose();
             backgroundPen = new Pen(Color.Blue, 1);
             for (i = 0; i <= width; i += 8)
                 g.DrawLine(backgroundPen, new Point(originx + i + 20, height - 3), new Point(originx + i + 20, height));
@@ -79,20 +80,26 @@ namespace GoogleMap
                 g.DrawLine(p2, new Point(originx + 12, 4 + k * dist_of_intervals), new Point(originx + 18, 4 + k * dist_of_intervals));
             }
 
+            backgroundPen.Dispose();
             backgroundPen = new Pen(Color.LightGray, 1);
 
 
             for (int k = 0; k < num_of_intervals - 2; k++)
                 g.DrawLine(backgroundPen, new Point(originx + 22, 4 + (k + 1) * dist_of_intervals), new Point(width + 17, 4 + (k + 1) * dist_of_intervals));
 
-            for (i = 0; i <= 538; i += 40)
+            for (i = 0; i <= width - 10; i += 40)
                 g.DrawLine(p2, new Point(originx + i + 20, height - 5), new Point(originx + i + 20, height));
+            backgroundPen.Dispose();
+            p2.Dispose();
+            font.Dispose();
+            drawDrush.Dispose();
 
             if (track == null)
             {
                 labelGSX.Text = "";
                 labelGSY.Text = "";
                 labelGSZ.Text = "";
+                g.Dispose();
                 return;
             }
             
@@ -106,6 +113,8 @@ namespace GoogleMap
                 labelGSX.Text = "";
                 labelGSY.Text = "";
                 labelGSZ.Text = "";
+                p.Dispose();
+                g.Dispose();
                 return;
             }
 
@@ -115,33 +124,38 @@ namespace GoogleMap
             float scale = Math.Max(1, (float)500 / (float)height);
             GPSPoint point = (GPSPoint)track.pointArray[index];
             int oX = point.gsX;
+            p.Dispose();
             p = new Pen(Color.Purple, 2);
             // Each sample gets 8 pixels, and the window ends before index + width / 8 + 1.
             // Positive readings are drawn below the middle because screen y grows downward.
-            for (j = index+2; j < track.pointArray.Count && j < index + width / 8+1; j++)
+            for (j = index+1; j < track.pointArray.Count && j < index + width / 8+1; j++)
             {
                 int mX = ((GPSPoint)track.pointArray[j]).gsX;
-                g.DrawLine(p, new PointF(originx + 4 + (j - index) * 8, height / 2 + oX / scale), new PointF(originx + 4 + (j - index) * 8 + 8, height / 2 + mX / scale));
+                g.DrawLine(p, new PointF(originx + 12 + (j - index) * 8, height / 2 + oX / scale), new PointF(originx + 12 + (j - index) * 8 + 8, height / 2 + mX / scale));
                 oX = mX;
             }
 
             oX = point.gsY;
+            p.Dispose();
             p = new Pen(Color.Chocolate, 2);
-            for (j = index+2; j < track.pointArray.Count && j < index + width / 8 +1; j++)
+            for (j = index+1; j < track.pointArray.Count && j < index + width / 8 +1; j++)
             {
                 int mX = ((GPSPoint)track.pointArray[j]).gsY;
-                g.DrawLine(p, new PointF(originx + 4 + (j - index) * 8, height / 2 + oX / scale), new PointF(originx + 4 + (j - index) * 8 + 8, height / 2 + mX / scale));
+                g.DrawLine(p, new PointF(originx + 12 + (j - index) * 8, height / 2 + oX / scale), new PointF(originx + 12 + (j - index) * 8 + 8, height / 2 + mX / scale));
                 oX = mX;
             }
 
             oX = point.gsZ;
+            p.Dispose();
             p = new Pen(Color.Maroon, 2);
-            for (j = index+2; j < track.pointArray.Count && j < index + width / 8 + 1; j++)
+            for (j = index+1; j < track.pointArray.Count && j < index + width / 8 + 1; j++)
             {
                 int mX = ((GPSPoint)track.pointArray[j]).gsZ;
-                g.DrawLine(p, new PointF(originx + 4 + (j - index) * 8, height / 2 + oX / scale), new PointF(originx + 4 + (j - index) * 8 + 8, height / 2 + mX / scale));
+                g.DrawLine(p, new PointF(originx + 12 + (j - index) * 8, height / 2 + oX / scale), new PointF(originx + 12 + (j - index) * 8 + 8, height / 2 + mX / scale));
                 oX = mX;
             }
+            p.Dispose();
+            g.Dispose();
 
             point = (GPSPoint)track.pointArray[index];
             labelGSX.Text = "X: " + ((float)point.gsX / 100) + "G";

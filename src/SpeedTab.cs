@@ -75,6 +75,7 @@ namespace GoogleMap
             Pen p = new Pen(Color.Black, 4);
             g.DrawRectangle(p, new Rectangle(originx + 20, 1, width - originx, height));
 
+            p.Dispose();
             p = new Pen(Color.Blue, 1);
             for (int i = 0; i <= height; i += 4)
                 g.DrawLine(p, new Point(originx + 15, height - i), new Point(originx + 17, height - i));
@@ -82,21 +83,28 @@ namespace GoogleMap
             for (int i = 0; i <= width - 10; i += 8)
                 g.DrawLine(p, new Point(originx + i + 20, height - 3), new Point(originx + i + 20, height));
 
+            p.Dispose();
             p = new Pen(Color.Blue, 2);
+            Font font = new Font("Cambria", 9, FontStyle.Regular);
+            SolidBrush brush = new SolidBrush(Color.Black);
             for (int i = 0; i <= height; i += 20)
             {
                 g.DrawLine(p, new Point(originx + 12, height - i), new Point(originx + 18, height - i));
                 // Every 20 pixels is labelled with its speed, with height - 5 pixels spanning 0 to
                 // maxScale.
-                g.DrawString(((int)(i * maxScale / (height - 5))).ToString(), new Font("Cambria", 9, FontStyle.Regular), new SolidBrush(Color.Black), new Point(8, height - 7 - i));
+                g.DrawString(((int)(i * maxScale / (height - 5))).ToString(), font, brush, new Point(8, height - 7 - i));
             }
+            font.Dispose();
+            brush.Dispose();
 
             for (int i = 0; i <= width - 10; i += 40)
                 g.DrawLine(p, new Point(originx + i + 20, height - 5), new Point(originx + i + 20, height));
+            p.Dispose();
 
             if (track == null)
             {
                 label.Text = "";
+                g.Dispose();
                 return;
             }
 
@@ -107,19 +115,23 @@ namespace GoogleMap
             if (index < 0 || index >= track.pointArray.Count - 1)
             {
                 label.Text = "";
+                p.Dispose();
+                g.Dispose();
                 return;
             }
 
             GPSPoint point = (GPSPoint)track.pointArray[index];
             int old = (int)(point.speed * scaleF);
-            for (int i = index + 2; i < track.pointArray.Count && i < index + width / 8 + 1; i++)
+            for (int i = index + 1; i < track.pointArray.Count && i < index + width / 8 + 1; i++)
             {
                 int cur = (int)(((GPSPoint)track.pointArray[i]).speed * scaleF);
                 // y is height - 2 - speed * (height - 5) / maxScale. Speed 40, maxScale 80 and
                 // height 105 give 105 - 2 - 50 = 53.
-                g.DrawLine(p, new Point(originx + 4 + (i - index) * 8, (int)(height - 2 - old * (height - 5) / maxScale)), new Point(originx + 4 + (i - index) * 8 + 8, (int)(height - 2 - cur * (height - 5) / maxScale)));
+                g.DrawLine(p, new Point(originx + 12 + (i - index) * 8, (int)(height - 2 - old * (height - 5) / maxScale)), new Point(originx + 12 + (i - index) * 8 + 8, (int)(height - 2 - cur * (height - 5) / maxScale)));
                 old = cur;
             }
+            p.Dispose();
+            g.Dispose();
 
             point = (GPSPoint)track.pointArray[index];
 

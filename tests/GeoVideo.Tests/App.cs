@@ -134,6 +134,24 @@ namespace GeoVideo.Tests
             return this.get<Label>(label).Text;
         }
 
+        /// <summary>
+        /// Whether a pixel of the control as it is on screen has a colour that passes test.
+        /// </summary>
+        public bool drawn(string control, Func<Color, bool> test)
+        {
+            Control c = this.get<Control>(control);
+            using (Bitmap screen = new Bitmap(c.Width, c.Height))
+            {
+                using (Graphics g = Graphics.FromImage(screen))
+                    g.CopyFromScreen(c.PointToScreen(Point.Empty), Point.Empty, c.Size);
+                for (int x = 0; x < c.Width; x++)
+                    for (int y = 0; y < c.Height; y++)
+                        if (test(screen.GetPixel(x, y)))
+                            return true;
+            }
+            return false;
+        }
+
         public void pump(int ms)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);

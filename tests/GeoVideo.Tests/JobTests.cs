@@ -74,6 +74,14 @@ namespace GeoVideo.Tests
                 imp.startImport(src);
                 app.pumpUntil(() => !imp.Visible);
                 Assert.Equal(10, new FileInfo(App.videos + "\\A.MOV").Length);
+
+                // An empty log files the trip by its video's date; Mono takes the last write for it.
+                App.trip(src, "EMPTY", 0, 0, 10);
+                File.SetCreationTime(src + "\\EMPTY.MOV", App.start);
+                File.SetLastWriteTime(src + "\\EMPTY.MOV", App.start);
+                imp.startImport(src);
+                app.pumpUntil(() => !imp.Visible);
+                Assert.Equal(0, new FileInfo(App.videos + "\\EMPTY.GMAP").Length);
                 Directory.Delete(src, true);
             }
         }
@@ -156,6 +164,15 @@ namespace GeoVideo.Tests
                 app.form.Width += 20;
                 app.pump(50);
                 Assert.Equal("X: 0G", app.text("labelGSX"));
+
+                // At the second-to-last sample each chart still draws the segment to the last one.
+                app.movie.Time = (int)(38500 * 91.0f);
+                GPSPoint p = (GPSPoint)app.track.pointArray[38];
+                app.pumpUntil(() => app.text("labelDiscribe").StartsWith("FromStart: " + p.distFromSrc + " m"));
+                Assert.True(app.drawn("panelSpdDst", c => c.R > c.G + 60), "distance");
+                Assert.True(app.drawn("panelGSensor", c => c.R > c.G + 60), "G-sensor");
+                app.get<RadioButton>("radioButtonSpeed").Checked = true;
+                Assert.True(app.drawn("panelSpdDst", c => c.G > c.R + 60), "speed");
             }
         }
 
@@ -174,6 +191,19 @@ namespace GeoVideo.Tests
                 Assert.Equal(0, box.SelectedIndex);
                 app.click("buttonPre");
                 Assert.Equal(last, box.SelectedIndex);
+
+                // A library of one trip: it stays selected, and can still be deleted.
+                string lib = App.source() + "/";
+                App.trip(lib + Form1.videodir, "ONE", 3, 0.001, 10);
+                app.form.movieList = new MovieLoader(box, app.get<Label>("labelVideoCnt"), lib);
+                app.form.movieList.reflesh();
+                app.select("listBoxVideos", "ONE");
+                app.click("buttonNext");
+                app.click("buttonPre");
+                app.answer = DialogResult.Yes;
+                app.click("buttonDelVideo");
+                Assert.False(File.Exists(lib + Form1.videodir + "\\ONE.MOV"));
+                Directory.Delete(lib, true);
             }
         }
 

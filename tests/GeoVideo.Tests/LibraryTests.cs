@@ -55,6 +55,10 @@ namespace GeoVideo.Tests
                 app.pumpUntil(() => !File.Exists(App.images + "\\BIG.JPG"));
                 app.pump(100);
                 Assert.False(File.Exists(App.images + "\\BIG.JPG"));
+
+                imp.startImport(src);
+                app.pumpUntil(() => !imp.Visible);
+                Assert.True(File.Exists(App.images + "\\BIG.JPG"));
                 Directory.Delete(src, true);
             }
         }

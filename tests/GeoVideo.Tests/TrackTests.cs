@@ -74,6 +74,10 @@ namespace GeoVideo.Tests
             t.getPoint(1.5, 2.5, p);
             assertPoint(p, 1.5, 2, 3500);
             Assert.False(new GPSTrack().getPoint(1, 1, p));
+
+            // A stop: the first two samples share a position, and the nearest spot is there.
+            track(1, 1, 500, 1, 1, 1000, 1, 3, 3000).getPoint(1.1, 0.5, p);
+            assertPoint(p, 1, 1, 500);
         }
 
         [Fact]
@@ -91,7 +95,7 @@ namespace GeoVideo.Tests
 
             res = new GPSPoint(9, 9, 9);
             Assert.Equal(5, GPSTrack.distancePointLine(new GPSPoint(3, 4, 0), a, new GPSPoint(0, 0, 50), res), 6);
-            assertPoint(res, 9, 9, 9);
+            assertPoint(res, 0, 0, 0);
         }
 
         [Fact]
@@ -108,21 +112,25 @@ namespace GeoVideo.Tests
         [Fact]
         public void buildSpeed_givesSpeedsDistancesAndTheTrackFigures()
         {
-            GPSTrack t = track(0, 0, 0, 0.001, 0, 1000, 0.003, 0, 2000, 0.005, 0, 3000);
+            GPSTrack t = track(0, 0, 0, 0.001, 0, 1000, 0.003, 0, 2000, 0.005, 0, 3000, 0.006, 0, 4000);
             t.buildSpeed();
-            int[] speeds = { 400, 600, 800, 800 };
-            int[] fromStart = { 0, 111, 333, 555 };
-            for (int i = 0; i < 4; i++)
+            int[] speeds = { 400, 600, 800, 600, 400 };
+            int[] fromStart = { 0, 111, 333, 555, 666 };
+            for (int i = 0; i < 5; i++)
             {
                 GPSPoint p = (GPSPoint)t.pointArray[i];
                 Assert.Equal(speeds[i], p.speed);
                 Assert.Equal(fromStart[i], p.distFromSrc);
-                Assert.Equal(555 - fromStart[i], p.distToDes);
+                Assert.Equal(666 - fromStart[i], p.distToDes);
             }
-            Assert.Equal(555, t.getTotalDist());
+            Assert.Equal(666, t.getTotalDist());
             Assert.Equal(800, t.getMaxSpeed());
             Assert.Equal(600, t.getMinSpeed());
-            Assert.Equal(666, t.getAvgSpeed());
+            Assert.Equal(599, t.getAvgSpeed());
+
+            t = track(1, 1, 0);
+            t.buildSpeed();
+            Assert.Equal(0, t.getTotalDist());
         }
 
         [Fact]
