@@ -111,7 +111,7 @@ namespace GoogleMap
                 {
                     this.loadVideo(movname, mapname);
                     if (this.axQTControl1.Movie != null)
-                        ((IQTMovie)(this.axQTControl1.Movie)).Play(1.0F);
+                        this.axQTControl1.Movie.Play(1.0F);
                 }
             }
             progessForm = new FormImpMov(this);
@@ -145,7 +145,7 @@ namespace GoogleMap
             {
             }
             if (this.axQTControl1 != null && this.axQTControl1.Movie != null)
-                ((IQTMovie)(this.axQTControl1.Movie)).Stop();
+                this.axQTControl1.Movie.Stop();
         }
 
         private void buttonPlay_Click(object sender, EventArgs e)
@@ -158,14 +158,14 @@ namespace GoogleMap
             if (this.buttonPlay.Text.Equals("Play"))
             {
                 this.buttonPlay.Text = "Pause";
-                ((IQTMovie)(this.axQTControl1.Movie)).Play(1.0F);
+                this.axQTControl1.Movie.Play(1.0F);
                 this.timer1.Interval = 400;
                 this.timer1.Start();
             }
             else
             {
                 this.buttonPlay.Text = "Play";
-                ((IQTMovie)(this.axQTControl1.Movie)).Pause();
+                this.axQTControl1.Movie.Pause();
                 this.timer1.Stop();
             }
         }
@@ -175,8 +175,8 @@ namespace GoogleMap
             this.buttonPlay.Text = "Play";
             if (this.axQTControl1.Movie == null)
                 return;
-            ((IQTMovie)(this.axQTControl1.Movie)).Stop();
-            ((IQTMovie)(this.axQTControl1.Movie)).Rewind();
+            this.axQTControl1.Movie.Stop();
+            this.axQTControl1.Movie.Rewind();
             this.timer1.Stop();
         }
 
@@ -184,7 +184,7 @@ namespace GoogleMap
         {
             if (this.axQTControl1.Movie == null)
                 return;
-            ((IQTMovie)(this.axQTControl1.Movie)).Play(-2.5F);
+            this.axQTControl1.Movie.Play(-2.5F);
             this.timer1.Interval = 400;
             this.timer1.Start();
         }
@@ -193,7 +193,7 @@ namespace GoogleMap
         {
             if (this.axQTControl1.Movie == null)
                 return;
-            ((IQTMovie)(this.axQTControl1.Movie)).Play(2.5F);
+            this.axQTControl1.Movie.Play(2.5F);
             this.timer1.Interval = 400;
             this.timer1.Start();
         }
@@ -205,7 +205,7 @@ namespace GoogleMap
             // Movie time divided by timefactor is the track time in milliseconds. onMyPosDrag and
             // onPathClicked multiply by the same factor to seek back, so both conversions must
             // change together.
-            float showtime = ((IQTMovie)(this.axQTControl1.Movie)).Time / timefactor;
+            float showtime = this.axQTControl1.Movie.Time / timefactor;
             GPSPoint point = new GPSPoint();
             if (!this.track.getPoint(showtime, point))
                 return;
@@ -477,8 +477,8 @@ namespace GoogleMap
             if (this.axQTControl1.Movie != null)
             {
                 this.enableMovieController(true);
-                ((IQTMovie)(this.axQTControl1.Movie)).AllowEditing = false;
-                ((IQTMovie)(this.axQTControl1.Movie)).CanModify = false;
+                this.axQTControl1.Movie.AllowEditing = false;
+                this.axQTControl1.Movie.CanModify = false;
             }
             this.buttonPlay.Text = "Play";
             this.timer1.Stop();
@@ -630,7 +630,7 @@ namespace GoogleMap
             }
             if (this.axQTControl1.Movie != null)
             {
-                this.sdgTabs.update(((IQTMovie)(this.axQTControl1.Movie)).Time/timefactor);
+                this.sdgTabs.update(this.axQTControl1.Movie.Time/timefactor);
             }
             // Missing GPS data and a missing video are reported separately. The route and charts
             // are set up either way.
@@ -647,7 +647,7 @@ namespace GoogleMap
             if (this.axQTControl1 == null || this.sdgTabs == null)
                 return;
             if (this.axQTControl1.Movie != null)
-                this.sdgTabs.paintGSensor(((IQTMovie)(this.axQTControl1.Movie)).Time / timefactor);
+                this.sdgTabs.paintGSensor(this.axQTControl1.Movie.Time / timefactor);
             else
                 this.sdgTabs.paintGSensor(0);
         }
@@ -657,7 +657,7 @@ namespace GoogleMap
             if (this.axQTControl1 == null || this.sdgTabs == null)
                 return;
             if (this.axQTControl1.Movie != null)
-                this.sdgTabs.paintSpeedDistance(((IQTMovie)(this.axQTControl1.Movie)).Time / timefactor);
+                this.sdgTabs.paintSpeedDistance(this.axQTControl1.Movie.Time / timefactor);
             else
                 this.sdgTabs.paintSpeedDistance(0);
         }
@@ -667,7 +667,7 @@ namespace GoogleMap
             if (this.axQTControl1 == null || this.sdgTabs == null || this.button13 == null)
                 return;
             if (this.axQTControl1.Movie != null)
-                this.sdgTabs.update(((IQTMovie)(this.axQTControl1.Movie)).Time / timefactor);
+                this.sdgTabs.update(this.axQTControl1.Movie.Time / timefactor);
             else
                 this.sdgTabs.update(0);
             // button13 is kept 30 px from the right edge as the window resizes.
@@ -685,7 +685,7 @@ namespace GoogleMap
             double dlat = 0;
             if (this.axQTControl1 == null || this.axQTControl1.Movie == null)
                 return;
-            float showtime = ((IQTMovie)(this.axQTControl1.Movie)).Time / timefactor;
+            float showtime = this.axQTControl1.Movie.Time / timefactor;
             DateTime dt;
             GPSPoint gpt = new GPSPoint();
             if (track.getPoint(showtime, gpt))
@@ -961,7 +961,7 @@ namespace GoogleMap
         {
             if (this.track == null || this.axQTControl1 == null || this.axQTControl1.Movie == null)
                 return;
-            float showtime = ((IQTMovie)(this.axQTControl1.Movie)).Time / timefactor;
+            float showtime = this.axQTControl1.Movie.Time / timefactor;
             GPSPoint point = new GPSPoint();
             if (!this.track.getPoint(showtime, point))
                 return;
@@ -1074,10 +1074,10 @@ namespace GoogleMap
         {
             if(this.axQTControl1 == null || this.axQTControl1.Movie == null)
                 return;
-            if (((IQTMovie)(this.axQTControl1.Movie)).Rate > 0.0f)
+            if (this.axQTControl1.Movie.Rate > 0.0f)
             {
                 this.tobeContinue = true;
-                ((IQTMovie)(this.axQTControl1.Movie)).Pause();
+                this.axQTControl1.Movie.Pause();
             }
         }
 
@@ -1086,7 +1086,7 @@ namespace GoogleMap
             if (this.axQTControl1.Movie == null)
                 return;
             if (this.tobeContinue)
-                ((IQTMovie)(this.axQTControl1.Movie)).Play(1.0F);
+                this.axQTControl1.Movie.Play(1.0F);
             this.tobeContinue = false;
         }
 
@@ -1104,7 +1104,7 @@ namespace GoogleMap
             if (!this.track.getPoint(lat, lon, gp))
                 return;
             this.tobeSetCenter = false;
-            ((IQTMovie)(this.axQTControl1.Movie)).Time = (int)(gp.time * this.timefactor);
+            this.axQTControl1.Movie.Time = (int)(gp.time * this.timefactor);
         }
 
         public void onPathClicked(String pos)
@@ -1119,7 +1119,7 @@ namespace GoogleMap
             if (!this.track.getPoint(lat, lon, gp))
                 return;
             this.tobeSetCenter = false;
-            ((IQTMovie)(this.axQTControl1.Movie)).Time = (int)(gp.time * this.timefactor);
+            this.axQTControl1.Movie.Time = (int)(gp.time * this.timefactor);
         }
 
         public void onMyPosDragStart()
@@ -1139,7 +1139,7 @@ namespace GoogleMap
             else
                 this.sdgTabs.setShowSpeed(false);
             if (this.axQTControl1.Movie != null)
-                this.sdgTabs.paintSpeedDistance(((IQTMovie)(this.axQTControl1.Movie)).Time / timefactor);
+                this.sdgTabs.paintSpeedDistance(this.axQTControl1.Movie.Time / timefactor);
             else
                 this.sdgTabs.paintSpeedDistance(0);
         }

@@ -26,18 +26,6 @@ namespace QTOLibrary
         qtEventParamMovieRate = 1
     }
 
-    public interface IQTMovie
-    {
-        int Time { get; set; }
-        float Rate { get; set; }
-        bool AllowEditing { get; set; }
-        bool CanModify { get; set; }
-        void Play(float rate);
-        void Pause();
-        void Stop();
-        void Rewind();
-    }
-
     /// <summary>
     /// Carries an event's parameters; only the rate of a rate change is kept.
     /// </summary>
@@ -78,7 +66,7 @@ namespace QTOLibrary
     /// A movie clock of 90000 units a second that runs at Rate, never below 0. A rate change and
     /// a seek are handed to the control on the calling thread, as they happen.
     /// </summary>
-    public class QTMovie : IQTMovie
+    public class QTMovie
     {
         public const int TimeScale = 90000;
 
