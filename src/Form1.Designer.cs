@@ -38,7 +38,7 @@ namespace GoogleMap
             this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.useMetricToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.updateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.buttonPlay = new System.Windows.Forms.Button();
             this.buttonStop = new System.Windows.Forms.Button();
@@ -57,7 +57,7 @@ namespace GoogleMap
             this.buttonNext = new System.Windows.Forms.Button();
             this.buttonSnapshot = new System.Windows.Forms.Button();
             this.buttonFullScreen = new System.Windows.Forms.Button();
-            this.button13 = new System.Windows.Forms.Button();
+            this.buttonExitFullScreen = new System.Windows.Forms.Button();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.axQTControl1 = new AxQTOControlLib.AxQTControl();
             this.panelBrowser = new System.Windows.Forms.Panel();
@@ -164,17 +164,17 @@ namespace GoogleMap
             // helpToolStripMenuItem
             // 
             this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
+            this.updateToolStripMenuItem,
             this.aboutToolStripMenuItem});
             this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
             this.helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
             this.helpToolStripMenuItem.Text = "Help";
             // 
-            // toolStripMenuItem1
+            // updateToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(112, 22);
-            this.toolStripMenuItem1.Text = "Update";
+            this.updateToolStripMenuItem.Name = "updateToolStripMenuItem";
+            this.updateToolStripMenuItem.Size = new System.Drawing.Size(112, 22);
+            this.updateToolStripMenuItem.Text = "Update";
             // 
             // aboutToolStripMenuItem
             // 
@@ -234,7 +234,7 @@ namespace GoogleMap
             this.buttonImportVideo.TabIndex = 12;
             this.buttonImportVideo.Text = "Imp";
             this.buttonImportVideo.UseVisualStyleBackColor = true;
-            this.buttonImportVideo.Click += new System.EventHandler(this.button1_Click);
+            this.buttonImportVideo.Click += new System.EventHandler(this.buttonImportVideo_Click);
             // 
             // buttonDelVideo
             // 
@@ -247,7 +247,7 @@ namespace GoogleMap
             this.buttonDelVideo.TabIndex = 13;
             this.buttonDelVideo.Text = "Del";
             this.buttonDelVideo.UseVisualStyleBackColor = true;
-            this.buttonDelVideo.Click += new System.EventHandler(this.button6_Click);
+            this.buttonDelVideo.Click += new System.EventHandler(this.buttonDelVideo_Click);
             // 
             // buttonDelImage
             // 
@@ -296,9 +296,9 @@ namespace GoogleMap
             this.listBoxImages.Name = "listBoxImages";
             this.listBoxImages.Size = new System.Drawing.Size(245, 127);
             this.listBoxImages.TabIndex = 11;
-            this.listBoxImages.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.listBox2_DrawItem);
-            this.listBoxImages.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.listBox2_MeasureItem);
-            this.listBoxImages.SelectedIndexChanged += new System.EventHandler(this.listBox2_SelectedIndexChanged);
+            this.listBoxImages.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.listBoxImages_DrawItem);
+            this.listBoxImages.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.listBoxImages_MeasureItem);
+            this.listBoxImages.SelectedIndexChanged += new System.EventHandler(this.listBoxImages_SelectedIndexChanged);
             // 
             // listBoxVideos
             // 
@@ -312,9 +312,9 @@ namespace GoogleMap
             this.listBoxVideos.Name = "listBoxVideos";
             this.listBoxVideos.Size = new System.Drawing.Size(245, 127);
             this.listBoxVideos.TabIndex = 10;
-            this.listBoxVideos.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.listBox1_DrawItem);
-            this.listBoxVideos.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.listBox1_MeasureItem);
-            this.listBoxVideos.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
+            this.listBoxVideos.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.listBoxVideos_DrawItem);
+            this.listBoxVideos.MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.listBoxVideos_MeasureItem);
+            this.listBoxVideos.SelectedIndexChanged += new System.EventHandler(this.listBoxVideos_SelectedIndexChanged);
             // 
             // buttonPre
             // 
@@ -327,7 +327,7 @@ namespace GoogleMap
             this.buttonPre.TabIndex = 2;
             this.buttonPre.Text = "|<";
             this.buttonPre.UseVisualStyleBackColor = true;
-            this.buttonPre.Click += new System.EventHandler(this.button9_Click);
+            this.buttonPre.Click += new System.EventHandler(this.buttonPre_Click);
             // 
             // buttonBW
             // 
@@ -340,7 +340,7 @@ namespace GoogleMap
             this.buttonBW.TabIndex = 3;
             this.buttonBW.Text = "<<";
             this.buttonBW.UseVisualStyleBackColor = true;
-            this.buttonBW.Click += new System.EventHandler(this.button10_Click);
+            this.buttonBW.Click += new System.EventHandler(this.buttonBW_Click);
             // 
             // buttonFW
             // 
@@ -353,7 +353,7 @@ namespace GoogleMap
             this.buttonFW.TabIndex = 6;
             this.buttonFW.Text = ">>";
             this.buttonFW.UseVisualStyleBackColor = true;
-            this.buttonFW.Click += new System.EventHandler(this.button11_Click);
+            this.buttonFW.Click += new System.EventHandler(this.buttonFW_Click);
             // 
             // buttonNext
             // 
@@ -366,7 +366,7 @@ namespace GoogleMap
             this.buttonNext.TabIndex = 7;
             this.buttonNext.Text = ">|";
             this.buttonNext.UseVisualStyleBackColor = true;
-            this.buttonNext.Click += new System.EventHandler(this.button12_Click);
+            this.buttonNext.Click += new System.EventHandler(this.buttonNext_Click);
             // 
             // buttonSnapshot
             // 
@@ -379,7 +379,7 @@ namespace GoogleMap
             this.buttonSnapshot.TabIndex = 9;
             this.buttonSnapshot.Text = "Cap";
             this.buttonSnapshot.UseVisualStyleBackColor = true;
-            this.buttonSnapshot.Click += new System.EventHandler(this.button7_Click);
+            this.buttonSnapshot.Click += new System.EventHandler(this.buttonSnapshot_Click);
             // 
             // buttonFullScreen
             // 
@@ -392,22 +392,22 @@ namespace GoogleMap
             this.buttonFullScreen.TabIndex = 8;
             this.buttonFullScreen.Text = "[       ]";
             this.buttonFullScreen.UseVisualStyleBackColor = true;
-            this.buttonFullScreen.Click += new System.EventHandler(this.button8_Click);
+            this.buttonFullScreen.Click += new System.EventHandler(this.buttonFullScreen_Click);
             // 
-            // button13
+            // buttonExitFullScreen
             // 
-            this.button13.BackColor = System.Drawing.Color.Transparent;
-            this.button13.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.button13.Font = new System.Drawing.Font("Cambria", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button13.Location = new System.Drawing.Point(986, -2);
-            this.button13.Margin = new System.Windows.Forms.Padding(0);
-            this.button13.Name = "button13";
-            this.button13.Size = new System.Drawing.Size(31, 26);
-            this.button13.TabIndex = 8;
-            this.button13.Text = "]  [";
-            this.button13.UseVisualStyleBackColor = false;
-            this.button13.Visible = false;
-            this.button13.Click += new System.EventHandler(this.button13_Click);
+            this.buttonExitFullScreen.BackColor = System.Drawing.Color.Transparent;
+            this.buttonExitFullScreen.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.buttonExitFullScreen.Font = new System.Drawing.Font("Cambria", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.buttonExitFullScreen.Location = new System.Drawing.Point(986, -2);
+            this.buttonExitFullScreen.Margin = new System.Windows.Forms.Padding(0);
+            this.buttonExitFullScreen.Name = "buttonExitFullScreen";
+            this.buttonExitFullScreen.Size = new System.Drawing.Size(31, 26);
+            this.buttonExitFullScreen.TabIndex = 8;
+            this.buttonExitFullScreen.Text = "]  [";
+            this.buttonExitFullScreen.UseVisualStyleBackColor = false;
+            this.buttonExitFullScreen.Visible = false;
+            this.buttonExitFullScreen.Click += new System.EventHandler(this.buttonExitFullScreen_Click);
             // 
             // tableLayoutPanel1
             // 
@@ -779,7 +779,7 @@ namespace GoogleMap
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1016, 601);
             this.Controls.Add(this.tableLayoutPanel1);
-            this.Controls.Add(this.button13);
+            this.Controls.Add(this.buttonExitFullScreen);
             this.Controls.Add(this.menuStrip1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.KeyPreview = true;
@@ -836,10 +836,10 @@ namespace GoogleMap
         private System.Windows.Forms.Button buttonBW;
         private System.Windows.Forms.Button buttonFW;
         private System.Windows.Forms.Button buttonNext;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem updateToolStripMenuItem;
         private System.Windows.Forms.Button buttonSnapshot;
         private System.Windows.Forms.Button buttonFullScreen;
-        private System.Windows.Forms.Button button13;
+        private System.Windows.Forms.Button buttonExitFullScreen;
         private System.Windows.Forms.ToolStripMenuItem importVideosToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem importImagesToolStripMenuItem;
         private System.Windows.Forms.Button buttonImportVideo;

@@ -180,7 +180,7 @@ namespace GoogleMap
             this.timer1.Stop();
         }
 
-        private void button10_Click(object sender, EventArgs e)
+        private void buttonBW_Click(object sender, EventArgs e)
         {
             if (this.axQTControl1.Movie == null)
                 return;
@@ -189,7 +189,7 @@ namespace GoogleMap
             this.timer1.Start();
         }
 
-        private void button11_Click(object sender, EventArgs e)
+        private void buttonFW_Click(object sender, EventArgs e)
         {
             if (this.axQTControl1.Movie == null)
                 return;
@@ -216,7 +216,7 @@ namespace GoogleMap
             sdgTabs.update(showtime);
         }
 
-        private void button6_Click(object sender, EventArgs e)
+        private void buttonDelVideo_Click(object sender, EventArgs e)
         {
             if (this.curSelVideoIndex < 0 || this.curSelVideoIndex > this.movieList.Count - 1)
                 return;
@@ -283,7 +283,7 @@ namespace GoogleMap
             }
         }
 
-        private void button12_Click(object sender, EventArgs e)
+        private void buttonNext_Click(object sender, EventArgs e)
         {
             if (this.curSelVideoIndex == -1)
             {
@@ -304,7 +304,7 @@ namespace GoogleMap
             this.curSelVideoIndex = this.listBoxVideos.SelectedIndex;
         }
 
-        private void button9_Click(object sender, EventArgs e)
+        private void buttonPre_Click(object sender, EventArgs e)
         {
             if (this.curSelVideoIndex == -1)
             {
@@ -323,7 +323,7 @@ namespace GoogleMap
             this.curSelVideoIndex = this.listBoxVideos.SelectedIndex;
         }
 
-        private void listBox1_DrawItem(object sender, DrawItemEventArgs e)
+        private void listBoxVideos_DrawItem(object sender, DrawItemEventArgs e)
         {
             if (e.Index < 0)
                 return;
@@ -344,7 +344,7 @@ namespace GoogleMap
             font.Dispose();
         }
 
-        private void listBox1_MeasureItem(object sender, MeasureItemEventArgs e)
+        private void listBoxVideos_MeasureItem(object sender, MeasureItemEventArgs e)
         {
             if (e.Index < 0)
                 return;
@@ -352,7 +352,7 @@ namespace GoogleMap
             e.ItemHeight = 16 + 20;
         }
 
-        private void listBox2_DrawItem(object sender, DrawItemEventArgs e)
+        private void listBoxImages_DrawItem(object sender, DrawItemEventArgs e)
         {
             if (e.Index < 0)
                 return;
@@ -372,14 +372,14 @@ namespace GoogleMap
             font.Dispose();
         }
 
-        private void listBox2_MeasureItem(object sender, MeasureItemEventArgs e)
+        private void listBoxImages_MeasureItem(object sender, MeasureItemEventArgs e)
         {
             if (e.Index < 0)
                 return;
             e.ItemHeight = 16 + 20;
         }
 
-        private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void listBoxVideos_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (-1 == listBoxVideos.SelectedIndex)
                 return;
@@ -398,7 +398,7 @@ namespace GoogleMap
             this.loadVideo(this.curSelVideoIndex);
         }
 
-        private void listBox2_SelectedIndexChanged(object sender, EventArgs e)
+        private void listBoxImages_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (-1 == listBoxImages.SelectedIndex)
                 return;
@@ -664,14 +664,14 @@ namespace GoogleMap
 
         private void Form1_SizeChanged(object sender, EventArgs e)
         {
-            if (this.axQTControl1 == null || this.sdgTabs == null || this.button13 == null)
+            if (this.axQTControl1 == null || this.sdgTabs == null || this.buttonExitFullScreen == null)
                 return;
             if (this.axQTControl1.Movie != null)
                 this.sdgTabs.update(this.axQTControl1.Movie.Time / timefactor);
             else
                 this.sdgTabs.update(0);
-            // button13 is kept 30 px from the right edge as the window resizes.
-            this.button13.Location = new Point(this.ClientSize.Width - 30, this.button13.Location.Y);
+            // buttonExitFullScreen is kept 30 px from the right edge as the window resizes.
+            this.buttonExitFullScreen.Location = new Point(this.ClientSize.Width - 30, this.buttonExitFullScreen.Location.Y);
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -679,7 +679,7 @@ namespace GoogleMap
             Application.Exit();
         }
 
-        private void button7_Click(object sender, EventArgs e)
+        private void buttonSnapshot_Click(object sender, EventArgs e)
         {
             double dlon = 0;
             double dlat = 0;
@@ -875,14 +875,14 @@ namespace GoogleMap
 
         }
 
-        private void button8_Click(object sender, EventArgs e)
+        private void buttonFullScreen_Click(object sender, EventArgs e)
         {
             if (this.axQTControl1 == null || this.axQTControl1.Movie == null || this.isVideoFullScreen)
                 return;
-            this.button13.Visible = true;
+            this.buttonExitFullScreen.Visible = true;
             this.isVideoFullScreen = true;
             // In full screen the player is moved out of the layout table onto the form itself and
-            // brought to the front. Escape or button13 puts it back in cell (0,0).
+            // brought to the front. Escape or buttonExitFullScreen puts it back in cell (0,0).
             this.Controls.Remove(this.tableLayoutPanel1);
             this.Controls.Add(this.axQTControl1);
             this.Controls.SetChildIndex(this.axQTControl1, 0);
@@ -897,7 +897,7 @@ namespace GoogleMap
             {
                 case Keys.Escape:
                     this.isVideoFullScreen = false;
-                    this.button13.Visible = false;
+                    this.buttonExitFullScreen.Visible = false;
                     this.Controls.Remove(this.axQTControl1);
                     this.tableLayoutPanel1.Controls.Add(this.axQTControl1, 0, 0);
                     this.Controls.Add(this.tableLayoutPanel1);
@@ -906,12 +906,12 @@ namespace GoogleMap
             }
         }
 
-        private void button13_Click(object sender, EventArgs e)
+        private void buttonExitFullScreen_Click(object sender, EventArgs e)
         {
             if (this.axQTControl1 == null)
                 return;
             this.isVideoFullScreen = false;
-            this.button13.Visible = false;
+            this.buttonExitFullScreen.Visible = false;
             this.Controls.Remove(this.axQTControl1);
             this.tableLayoutPanel1.Controls.Add(this.axQTControl1, 0, 0);
             this.Controls.Add(this.tableLayoutPanel1);
@@ -1004,7 +1004,7 @@ namespace GoogleMap
             importVideos();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonImportVideo_Click(object sender, EventArgs e)
         {
             importVideos();
         }

@@ -262,9 +262,9 @@ namespace GeoVideo.Tests
                 Assert.Same(app.get<Control>("tableLayoutPanel1"), app.player.Parent);
 
                 app.click("buttonFullScreen");
-                app.click("button13");
+                app.click("buttonExitFullScreen");
                 Assert.Same(app.form, app.get<Control>("tableLayoutPanel1").Parent);
-                Assert.False(app.get<Button>("button13").Visible);
+                Assert.False(app.get<Button>("buttonExitFullScreen").Visible);
             }
         }
 
