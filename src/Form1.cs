@@ -450,9 +450,8 @@ namespace GoogleMap
             if (0.0 != mi.lon || 0.0 != mi.lat)
             {
                 object[] mypos = new object[] { mi.lat.ToString(), mi.lon.ToString() };
-                object[] center = new object[] { mi.lat.ToString(), mi.lon.ToString() };
                 webBrowser1.Document.InvokeScript("moveMyStaticPosition", mypos);
-                webBrowser1.Document.InvokeScript("flyto", center);
+                webBrowser1.Document.InvokeScript("flyto", mypos);
             }
             else
             {
@@ -825,8 +824,7 @@ namespace GoogleMap
                 binWri.Write(d1); binWri.Write((UInt32)1);
                 UInt32 d2 = (UInt32)((Math.Abs(lat) - d1) * 600000); // to min
                 binWri.Write(d2); binWri.Write((UInt32)10000);
-                UInt32 d3 = (UInt32)0; // to sec
-                binWri.Write(d3); binWri.Write((UInt32)1);
+                binWri.Write((UInt32)0); binWri.Write((UInt32)1); // to sec
                 binWri.Close();
                 MyImage.SetPropertyItem(myItem);
                 myItem = CreatePropertyItem();
@@ -850,8 +848,7 @@ namespace GoogleMap
                 binWri.Write(d4); binWri.Write((UInt32)1);
                 UInt32 d5 = (UInt32)((Math.Abs(lon) - d4) * 600000); // to min
                 binWri.Write(d5); binWri.Write((UInt32)10000);
-                UInt32 d6 = (UInt32)0; // to sec
-                binWri.Write(d6); binWri.Write((UInt32)1);
+                binWri.Write((UInt32)0); binWri.Write((UInt32)1); // to sec
                 binWri.Close();
                 MyImage.SetPropertyItem(myItem);
             }
@@ -1094,10 +1091,9 @@ namespace GoogleMap
         {
             if (this.axQTControl1 == null || this.axQTControl1.Movie == null)
                 return;
-            string point = pos;
             // pos is expected as "(lat, lon)". The first part loses its leading "(", and the
             // second loses its leading space and trailing ")".
-            string[] t = point.Split(new Char[] { ',' });
+            string[] t = pos.Split(new Char[] { ',' });
             double lat = Double.Parse(t[0].Substring(1, t[0].Length - 1));
             double lon = Double.Parse(t[1].Substring(1, t[1].Length - 2));
             GPSPoint gp = new GPSPoint();
@@ -1111,8 +1107,7 @@ namespace GoogleMap
         {
             if (this.axQTControl1 == null || this.axQTControl1.Movie == null)
                 return;
-            string point = pos;
-            string[] t = point.Split(new Char[] { ',' });
+            string[] t = pos.Split(new Char[] { ',' });
             double lat = Double.Parse(t[0].Substring(1, t[0].Length - 1));
             double lon = Double.Parse(t[1].Substring(1, t[1].Length - 2));
             GPSPoint gp = new GPSPoint();

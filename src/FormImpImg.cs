@@ -185,8 +185,7 @@ namespace GoogleMap
         internal static DateTime getDate(string srcdir, string imgfilename)
         {
             Image img = new Bitmap((srcdir + "\\" + imgfilename).Replace('\\', Path.DirectorySeparatorChar));
-            PropertyItem[] iteam = img.PropertyItems;
-            foreach (PropertyItem i in iteam)
+            foreach (PropertyItem i in img.PropertyItems)
             {
                 if (i.Id == 0x0132 || i.Id == 0x9003 || i.Id == 0x9004)
                 {

@@ -52,7 +52,7 @@ namespace GoogleMap
         /// </summary>
         public double distance(GPSPoint other)
         {
-            return (double)Math.Sqrt((other.lon - lon) * (other.lon - lon) + (other.lat - lat) * (other.lat - lat));
+            return Math.Sqrt((other.lon - lon) * (other.lon - lon) + (other.lat - lat) * (other.lat - lat));
         }
 
 	}

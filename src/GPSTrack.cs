@@ -185,7 +185,6 @@ namespace GoogleMap
             minSpeed = int.MaxValue;
 
             GPSPoint p, p1, p2;
-            p = null; p1 = null; p2 = null;
 
             for (int i = 1; i < pointArray.Count - 1; i++)
             {

@@ -39,12 +39,11 @@ namespace GoogleMap
             if (labelGSX == null || labelGSY == null || labelGSZ == null || panelToDraw == null)
                 return;
 
-            int height, width, originx, originy,num_of_intervals,dist_of_intervals;
+            int height, width, originx, num_of_intervals, dist_of_intervals;
 
             height = panelToDraw.Size.Height- 7;
             width = panelToDraw.Size.Width- 27;
             originx = 15;
-            originy = 5;
             num_of_intervals = 5;
             // Four gaps separate five tick rows labelled -2G to 2G. For example, a panel 107 high
             // gives height 100 and gaps of (100 - 8) / 4 = 23 pixels.
@@ -121,7 +120,7 @@ namespace GoogleMap
             // Readings are hundredths of a G, as the labels show. A reading of 250 is mapped to
             // half the height: height 100 gives scale 5, so 200 (2G) lands 40 pixels from the
             // middle. Scale never drops below 1, so a tall panel does not enlarge the curve.
-            float scale = Math.Max(1, (float)500 / (float)height);
+            float scale = Math.Max(1, 500f / height);
             GPSPoint point = (GPSPoint)track.pointArray[index];
             int oX = point.gsX;
             p.Dispose();

@@ -52,11 +52,11 @@ namespace GoogleMap
             float scaleF = 1;
 
             // 0.6215 converts kilometres per hour to miles per hour; stored speeds stay metric.
-            if (!useMetric) scaleF = (float)0.6215;
+            if (!useMetric) scaleF = 0.6215f;
 
             if (track != null)
             {
-                maxScale = (float)(track.getMaxSpeed() * scaleF);
+                maxScale = track.getMaxSpeed() * scaleF;
                 int tmp = (int)maxScale;
 
                 // Rounds up to the next multiple of 10 that is strictly above the maximum, so 73
