@@ -122,36 +122,36 @@ namespace GoogleMap
             // middle. Scale never drops below 1, so a tall panel does not enlarge the curve.
             float scale = Math.Max(1, 500f / height);
             GPSPoint point = (GPSPoint)track.pointArray[index];
-            int oX = point.gsX;
+            int old = point.gsX;
             p.Dispose();
             p = new Pen(Color.Purple, 2);
             // Each sample gets 8 pixels, and the window ends before index + width / 8 + 1.
             // Positive readings are drawn below the middle because screen y grows downward.
             for (j = index+1; j < track.pointArray.Count && j < index + width / 8+1; j++)
             {
-                int mX = ((GPSPoint)track.pointArray[j]).gsX;
-                g.DrawLine(p, new PointF(originx + 12 + (j - index) * 8, height / 2 + oX / scale), new PointF(originx + 12 + (j - index) * 8 + 8, height / 2 + mX / scale));
-                oX = mX;
+                int cur = ((GPSPoint)track.pointArray[j]).gsX;
+                g.DrawLine(p, new PointF(originx + 12 + (j - index) * 8, height / 2 + old / scale), new PointF(originx + 12 + (j - index) * 8 + 8, height / 2 + cur / scale));
+                old = cur;
             }
 
-            oX = point.gsY;
+            old = point.gsY;
             p.Dispose();
             p = new Pen(Color.Chocolate, 2);
             for (j = index+1; j < track.pointArray.Count && j < index + width / 8 +1; j++)
             {
-                int mX = ((GPSPoint)track.pointArray[j]).gsY;
-                g.DrawLine(p, new PointF(originx + 12 + (j - index) * 8, height / 2 + oX / scale), new PointF(originx + 12 + (j - index) * 8 + 8, height / 2 + mX / scale));
-                oX = mX;
+                int cur = ((GPSPoint)track.pointArray[j]).gsY;
+                g.DrawLine(p, new PointF(originx + 12 + (j - index) * 8, height / 2 + old / scale), new PointF(originx + 12 + (j - index) * 8 + 8, height / 2 + cur / scale));
+                old = cur;
             }
 
-            oX = point.gsZ;
+            old = point.gsZ;
             p.Dispose();
             p = new Pen(Color.Maroon, 2);
             for (j = index+1; j < track.pointArray.Count && j < index + width / 8 + 1; j++)
             {
-                int mX = ((GPSPoint)track.pointArray[j]).gsZ;
-                g.DrawLine(p, new PointF(originx + 12 + (j - index) * 8, height / 2 + oX / scale), new PointF(originx + 12 + (j - index) * 8 + 8, height / 2 + mX / scale));
-                oX = mX;
+                int cur = ((GPSPoint)track.pointArray[j]).gsZ;
+                g.DrawLine(p, new PointF(originx + 12 + (j - index) * 8, height / 2 + old / scale), new PointF(originx + 12 + (j - index) * 8 + 8, height / 2 + cur / scale));
+                old = cur;
             }
             p.Dispose();
             g.Dispose();
