@@ -252,7 +252,7 @@ namespace GoogleMap
                     {
                         copyingFileSize += new FileInfo(dir + "\\" + files[i].Name).Length;
                     }
-                    // calc Drive Initialized space left
+                    // calc free space left on the destination drive
                     long freespace = 0;
                     // Matched by drive letter of the destination. If no drive matches, freespace
                     // stays 0 and the not-enough prompt appears. The check uses the file size even

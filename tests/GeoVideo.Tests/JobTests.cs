@@ -7,7 +7,8 @@ using Xunit;
 namespace GeoVideo.Tests
 {
     /// <summary>
-    /// One test a job of the main window, driven through its own controls and handlers.
+    /// One test for each thing the user does in the main window, driven through its own controls
+    /// and handlers.
     /// </summary>
     public class JobTests
     {
